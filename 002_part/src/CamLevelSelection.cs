@@ -52,6 +52,13 @@ public class CamLevelSelection : MonoBehaviour
 				Ray _ray = Camera.main.ScreenPointToRay (Input.mousePosition);
 				RaycastHit _hit;
 
+				if (Input.GetMouseButtonUp(0) && btn_nextLvl.enabled && btn_nextLvl.GetScreenRect().Contains(Input.mousePosition)) {
+					_cameraNumber++;
+					ChangeLevelView();
+				} else if (Input.GetMouseButtonUp(0) && btn_prevLvl.enabled && btn_prevLvl.GetScreenRect().Contains(Input.mousePosition)) {
+					_cameraNumber--;
+					ChangeLevelView();
+				}
 				if (Input.GetMouseButtonUp(0) && Physics.Raycast (_ray, out _hit, 500)) {
 					if (_hit.transform.name == "Level_1") {
 						StaticVariables._levelSelected = 1;

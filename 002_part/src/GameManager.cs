@@ -477,7 +477,7 @@ public class GameManager : MonoBehaviour
 	public void ShareNow ()
 	{
 		mg_shareMe.SetActive (false);
-		GameConfigs2015.share ();
+		gameConfigs.ShareNative300Games ();
 		PlayerPrefs.SetInt (SharkGameEnum._inGameCash, PlayerPrefs.GetInt (SharkGameEnum._inGameCash) + gameConfigs.Share_Coins);
 	}
 	

@@ -239,6 +239,11 @@ public class MenuManager : MonoBehaviour {
 		}
 
 	}
+	public void SelectMode(string _mode)
+	{
+		StaticVariables._goToMenu = _mode;
+		SharkSelection();
+	}
 	public void SharkDisplay()
 	{
 		_underSea=true;
@@ -299,6 +304,12 @@ public class MenuManager : MonoBehaviour {
 
 	public void ChangeShark(int _nextButton)
 	{
+		if(_nextButton == 1 || _nextButton == 0)
+		{
+			_sharkNumber += _nextButton == 1 ? 1 : -1;
+			_buttonPressed = true;
+			StaticVariables._nextButtonTap = true;
+		}
 		if(_sharkNumber > 1)
         {
            _prevBtn.gameObject.SetActive(true);

@@ -35,7 +35,7 @@ public class SharkSelection : MonoBehaviour {
 		print(Sharkvideonum+"Sharkvideonum");
 		
 		
-		PlayerPrefs.SetInt(GameEnums.Videocount,PlayerPrefs.GetInt(GameEnums.Videocount,Sharkvideonum));
+		PlayerPrefs.SetInt(GameEnums.Videocount,Sharkvideonum);
 
 		MenuManager._menuMgr.sharkvideotext.text = Sharkvideonum.ToString();
 		

@@ -1,0 +1,4 @@
+public class BribeviaMoreGames
+{
+    public static string ExitPageURL = string.Empty;
+}
