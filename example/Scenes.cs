@@ -396,7 +396,7 @@ public static class Scenes
 		controller._sharkAnim.AddComponent<Animator>();
 		controller._bleedEffect = Obj("SharkBlood", 0, 50, -23, shark).AddComponent<ParticleEmitter>();
 		GameObject mouth = Obj("SharkMouth", 0, 50, -22.5f, shark);
-		Box(mouth, 1.5f, 1.5f, 1.5f, true);
+		Box(mouth, 2, 2, 2, true);
 		mouth.AddComponent<EatFishEffect>()._sharkCall = controller;
 		GameObject ground = Obj("GroundCheck", 0, 48.5f, -25, shark);
 		Box(ground, 2, 1, 2, true);
@@ -414,7 +414,7 @@ public static class Scenes
 		fish._speed = 2;
 		for (int i = 0; i < 4; i++)
 		{
-			GameObject small = Obj("SmallFish" + (i + 1), 14 + i % 2 * 2, 49 + i / 2 * 2, -25, group, "SmallFish");
+			GameObject small = Obj("SmallFish" + (i + 1), 14 + i % 2 * 2, 49.5f + i / 2, -25, group, "SmallFish");
 			small.AddComponent<SkinnedMeshRenderer>();
 			Box(small, 1, 1, 1, true);
 		}

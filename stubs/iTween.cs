@@ -15,7 +15,7 @@ public class iTween : MonoBehaviour
 	string _method;
 	Hashtable _args;
 	float _delay, _time, _elapsed, _fromAlpha, _toAlpha;
-	bool _started, _forward = true, _local, _realTime, _pingPong;
+	bool _running, _forward = true, _local, _realTime, _pingPong;
 	EaseType _ease;
 	Vector3 _from, _to;
 	Quaternion _fromRotation, _toRotation;
@@ -209,11 +209,11 @@ public class iTween : MonoBehaviour
 	void Update()
 	{
 		float dt = _realTime ? Time.unscaledDeltaTime : Time.deltaTime;
-		if (!_started)
+		if (!_running)
 		{
 			_delay -= dt;
 			if (_delay > 0) return;
-			_started = true;
+			_running = true;
 			Begin();
 		}
 		else

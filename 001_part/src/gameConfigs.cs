@@ -605,6 +605,10 @@ public class gameConfigs : MonoBehaviour
         {
             PlayerPrefs.SetString("ratedWithCoins", "false");
         }
+        if (!PlayerPrefs.HasKey("gameShared"))
+        {
+            PlayerPrefs.SetString("gameShared", "false");
+        }
         if (!needMenuAd)
         {
             Invoke("loadmenusomedelay", ImageLoader.mee.menuLevelLoadTime);

@@ -35,7 +35,7 @@ namespace UnityEngine
 		// ---- the host's side ----
 		public static void RegisterScene(string name, Action build)
 		{
-			if (!_scenes.ContainsKey(name)) _sceneOrder.Add(name);
+			if (name == null || !_scenes.ContainsKey(name)) _sceneOrder.Add(name);
 			_scenes[name] = build;
 		}
 
@@ -71,6 +71,7 @@ namespace UnityEngine
 			Input._mouse = Input._prevMouse = false; Input._keys.Clear(); Input._prevKeys.Clear();
 			AudioListener.volume = 1;
 			Advertisements.Advertisement.isInitialized = false;
+			Random._random = new System.Random(0);
 		}
 
 		/// One frame of dt seconds of real time.
@@ -278,7 +279,7 @@ namespace UnityEngine
 			AsyncOperation op = _pendingOp;
 			_pendingLevel = null;
 			_pendingOp = null;
-			if (!_scenes.ContainsKey(name))
+			if (name == null || !_scenes.ContainsKey(name))
 			{
 				Debug.LogError("Level '" + name + "' couldn't be loaded because it has not been added to the build settings.");
 				return;

@@ -232,7 +232,7 @@ namespace UnityEngine
 
 	public static class Random
 	{
-		static readonly System.Random _random = new System.Random();
+		internal static System.Random _random = new System.Random();
 		public static int Range(int min, int max) { return min >= max ? min : _random.Next(min, max); }
 		public static float Range(float min, float max) { return min + (float)_random.NextDouble() * (max - min); }
 	}
