@@ -377,7 +377,7 @@ public static class Scenes
 		Sound("UnderWaterSound"); Sound("SurfaceSound"); Sound("WinMusic"); Sound("Eating"); Sound("UnderWaterMine");
 
 		GameObject floor = Obj("SeaFloor", 0, 0, -25, tag: "Ground");
-		Box(floor, 400, 2, 400);
+		Box(floor, 400, 20, 400);
 
 		GameObject shark = Obj("Shark", 0, 50, -25, tag: "Player");
 		shark.AddComponent<Rigidbody>().isKinematic = true;

@@ -14,8 +14,8 @@ public class JobTests
 	public static void StartLevel(Game game, int level)
 	{
 		game.Run("wait 4", "load Level" + level, "wait 1.2");
-		if (level == 1) game.Run("click HelpOk", "wait 1");
-		game.Run("wait 2.2");
+		if (level == 1) game.Run("click HelpOk");
+		game.Run("wait 3.2");
 	}
 
 	[Fact]
