@@ -26,6 +26,8 @@ public class JobTests
 		Assert.Contains("Unity XMl S3 ERROR111", game.Log);
 		Assert.Contains("Unity XMl Backup ERROR22", game.Log);
 		Assert.Equal(new[] { 1, 7 }, gameConfigs.RateLevels_ex);
+		Assert.Equal("market://search?q=pub:Dorrebex", gameConfigs.MoreAdClickLink);
+		Assert.False(GameConfigs2015.ShouldUpdateXML);
 		Assert.Equal("Splash", Application.loadedLevelName);
 		game.Run("wait 2.2");
 		Assert.Equal("SharkMenu", Application.loadedLevelName);
@@ -215,6 +217,8 @@ public class JobTests
 		Assert.Equal(1f, Time.timeScale);
 		float timeLeft = TimeManager.guiTime;
 		game.Run("key UpArrow 1.2");
+		float sharkZ = Game.Find("Shark").transform.position.z;
+		Assert.InRange(Game.Find("MainCamera").transform.position.z, sharkZ - 15.5f, sharkZ - 14.5f);
 		Assert.Equal("+100", Game.Text("ScorePop"));
 		Assert.True(Game.Get<ParticleSystem>("BloodParticle").isPlaying);
 		Assert.Contains("PlayClipAtPoint GuyScream", game.Log);

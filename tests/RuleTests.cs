@@ -12,7 +12,7 @@ public class RuleTests
 	{
 		string xml = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Resources", "allcommon.xml"));
 		for (int i = 0; i < replace.Length; i += 2) xml = xml.Replace(replace[i], replace[i + 1]);
-		string path = Path.Combine(Path.GetTempPath(), "angryshark-" + Guid.NewGuid() + ".xml");
+		string path = Path.Combine(Path.GetTempPath(), "angryshark-config.xml");
 		File.WriteAllText(path, xml);
 		return "file://" + path;
 	}

@@ -67,7 +67,7 @@ namespace UnityEngine
 			foreach (GameObject go in Objects) if (go.transform.parent == null) DestroyNow(go);
 			_invokes.Clear(); _destroys.Clear(); _routines.Clear();
 			_pendingLevel = null; _pendingOp = null; _levelName = ""; _levelLoadTime = 0; _frame = 0;
-			Time._time = Time._deltaTime = Time._unscaledDeltaTime = Time._realtime = 0; Time.timeScale = 1;
+			Time._time = Time._deltaTime = Time._unscaledDeltaTime = 0; Time.timeScale = 1;
 			Input._mouse = Input._prevMouse = false; Input._keys.Clear(); Input._prevKeys.Clear();
 			AudioListener.volume = 1;
 			Advertisements.Advertisement.isInitialized = false;
@@ -78,7 +78,6 @@ namespace UnityEngine
 		public static void Frame(float dt)
 		{
 			Time._unscaledDeltaTime = dt;
-			Time._realtime += dt;
 			Time._deltaTime = dt * Time.timeScale;
 			Time._time += Time._deltaTime;
 			_frame++;
@@ -346,11 +345,10 @@ namespace UnityEngine
 
 	public static class Time
 	{
-		internal static float _time, _deltaTime, _unscaledDeltaTime, _realtime;
+		internal static float _time, _deltaTime, _unscaledDeltaTime;
 		public static float time { get { return _time; } }
 		public static float deltaTime { get { return _deltaTime; } }
 		public static float unscaledDeltaTime { get { return _unscaledDeltaTime; } }
-		public static float realtimeSinceStartup { get { return _realtime; } }
 		public static float timeSinceLevelLoad { get { return _time - Engine._levelLoadTime; } }
 		public static float timeScale = 1;
 	}

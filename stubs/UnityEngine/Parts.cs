@@ -59,7 +59,6 @@ namespace UnityEngine
 
 	public class AudioSource : Behaviour
 	{
-		public AudioClip clip;
 		public bool isPlaying { get; private set; }
 		public void Play() { isPlaying = true; }
 		public void Stop() { isPlaying = false; }
@@ -126,10 +125,10 @@ namespace UnityEngine
 		}
 	}
 
-	/// A perspective camera with a vertical field of view of fieldOfView degrees.
+	/// A perspective camera with a vertical field of view of 60 degrees.
 	public class Camera : Behaviour
 	{
-		public float fieldOfView = 60;
+		const float FieldOfView = 60;
 
 		public static Camera main
 		{
@@ -140,7 +139,7 @@ namespace UnityEngine
 			}
 		}
 
-		float TanHalf { get { return (float)Math.Tan(fieldOfView * Mathf.Deg2Rad / 2); } }
+		float TanHalf { get { return (float)Math.Tan(FieldOfView * Mathf.Deg2Rad / 2); } }
 		float Aspect { get { return (float)Screen.width / Screen.height; } }
 
 		public Ray ScreenPointToRay(Vector3 position)

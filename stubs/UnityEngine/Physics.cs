@@ -7,8 +7,8 @@ namespace UnityEngine
 {
 	public class Collider : Component
 	{
-		public bool isTrigger, enabled = true;
-		protected Vector3 _size = Vector3.one, _center;
+		public bool isTrigger;
+		protected Vector3 _size = Vector3.one;
 
 		public Rigidbody attachedRigidbody
 		{
@@ -25,7 +25,7 @@ namespace UnityEngine
 
 		internal void Bounds(out Vector3 min, out Vector3 max)
 		{
-			Vector3 c = transform.TransformPoint(_center), half = Vector3.Scale(transform.lossyScale, _size) / 2;
+			Vector3 c = transform.position, half = Vector3.Scale(transform.lossyScale, _size) / 2;
 			min = c - new Vector3(Math.Abs(half.x), Math.Abs(half.y), Math.Abs(half.z));
 			max = c + new Vector3(Math.Abs(half.x), Math.Abs(half.y), Math.Abs(half.z));
 		}
@@ -34,7 +34,6 @@ namespace UnityEngine
 	public class BoxCollider : Collider
 	{
 		public Vector3 size { get { return _size; } set { _size = value; } }
-		public Vector3 center { get { return _center; } set { _center = value; } }
 	}
 
 	public class CharacterController : Collider
@@ -56,22 +55,18 @@ namespace UnityEngine
 	{
 		public GameObject gameObject;
 		public Rigidbody rigidbody;
-		public Collider collider;
 	}
 
 	public struct RaycastHit
 	{
 		public Transform transform;
-		public Collider collider;
-		public Vector3 point;
-		public float distance;
 	}
 
 	public static class Physics
 	{
 		static HashSet<(Collider, Collider)> _touching = new HashSet<(Collider, Collider)>();
 
-		static List<Collider> Colliders() { return Engine.All<Collider>().FindAll(c => c.enabled); }
+		static List<Collider> Colliders() { return Engine.All<Collider>(); }
 
 		static bool Overlap(Collider a, Collider b)
 		{
@@ -135,7 +130,7 @@ namespace UnityEngine
 
 		static Collision Hit(Collider other)
 		{
-			return new Collision { gameObject = other.gameObject, rigidbody = other.attachedRigidbody, collider = other };
+			return new Collision { gameObject = other.gameObject, rigidbody = other.attachedRigidbody };
 		}
 
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
@@ -175,7 +170,7 @@ namespace UnityEngine
 				if (miss || inside || near > best) continue;
 				best = near;
 				hit = true;
-				hitInfo = new RaycastHit { transform = c.transform, collider = c, point = origin + d * near, distance = near };
+				hitInfo = new RaycastHit { transform = c.transform };
 			}
 			return hit;
 		}

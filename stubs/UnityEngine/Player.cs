@@ -8,9 +8,9 @@ using System.Threading.Tasks;
 
 namespace UnityEngine
 {
-	public enum KeyCode { None, Space, Escape, UpArrow, DownArrow, LeftArrow, RightArrow }
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
-	public enum ScreenOrientation { Unknown, Portrait, LandscapeLeft, LandscapeRight }
+	public enum KeyCode { Space, Escape, UpArrow, DownArrow, LeftArrow, RightArrow }
+	public enum TouchPhase { Began, Stationary, Ended }
+	public enum ScreenOrientation { LandscapeLeft }
 	public enum RuntimePlatform { Android }
 
 	public struct Touch
@@ -119,10 +119,8 @@ namespace UnityEngine
 		public static bool HasKey(string key) { return All.ContainsKey(key); }
 		public static void SetInt(string key, int value) { All[key] = value; Save(); }
 		public static void SetString(string key, string value) { All[key] = value; Save(); }
-		public static void DeleteKey(string key) { All.Remove(key); Save(); }
-		public static void DeleteAll() { All.Clear(); Save(); }
 
-		public static void Save()
+		static void Save()
 		{
 			if (_file == null) return;
 			StringBuilder text = new StringBuilder();
@@ -160,7 +158,7 @@ namespace UnityEngine
 		volatile bool _done;
 		byte[] _bytes = new byte[0];
 
-		public string url { get; private set; }
+		readonly string url;
 		public string error { get; private set; }
 		public bool isDone { get { return _done; } }
 		public string text { get { return Encoding.UTF8.GetString(_bytes); } }
