@@ -395,8 +395,8 @@ public static class Scenes
 		controller._sharkAnim = Obj("SharkModel", 0, 50, -25, shark);
 		controller._sharkAnim.AddComponent<Animator>();
 		controller._bleedEffect = Obj("SharkBlood", 0, 50, -23, shark).AddComponent<ParticleEmitter>();
-		GameObject mouth = Obj("SharkMouth", 0, 50, -22.5f, shark);
-		Box(mouth, 2, 2, 2, true);
+		GameObject mouth = Obj("SharkMouth", 0, 50, -25, shark);
+		Box(mouth, 3, 2, 2, true);
 		mouth.AddComponent<EatFishEffect>()._sharkCall = controller;
 		GameObject ground = Obj("GroundCheck", 0, 48.5f, -25, shark);
 		Box(ground, 2, 1, 2, true);
@@ -406,17 +406,21 @@ public static class Scenes
 		controller._blockade1.gameObject.AddComponent<BlockadeScript>();
 		controller._blockade2.gameObject.AddComponent<BlockadeScript>();
 
-		GameObject group = Obj("FishGroup1", 15, 50, -25);
-		Box(group, 12, 8, 8, true);
-		FishGroupMovement fish = group.AddComponent<FishGroupMovement>();
-		fish._iniPosi = Obj("FishStart1", 15, 50, -25).transform;
-		fish._endPosi = Obj("FishEnd1", 40, 50, -25).transform;
-		fish._speed = 2;
-		for (int i = 0; i < 4; i++)
+		for (int g = 0; g < 3; g++)
 		{
-			GameObject small = Obj("SmallFish" + (i + 1), 14 + i % 2 * 2, 49.5f + i / 2, -25, group, "SmallFish");
-			small.AddComponent<SkinnedMeshRenderer>();
-			Box(small, 1, 1, 1, true);
+			float x = 15 + 20 * g;
+			GameObject group = Obj("FishGroup" + (g + 1), x, 50, -25);
+			Box(group, 12, 8, 8, true);
+			FishGroupMovement fish = group.AddComponent<FishGroupMovement>();
+			fish._iniPosi = Obj("FishStart" + (g + 1), x, 50, -25).transform;
+			fish._endPosi = Obj("FishEnd" + (g + 1), x + 15, 50, -25).transform;
+			fish._speed = 2;
+			for (int i = 0; i < 4; i++)
+			{
+				GameObject small = Obj("SmallFish" + (g * 4 + i + 1), x - 1 + i % 2 * 2, 49.5f + i / 2, -25, group, "SmallFish");
+				small.AddComponent<SkinnedMeshRenderer>();
+				Box(small, 1, 1, 1, true);
+			}
 		}
 
 		GameObject mine = Obj("WaterMine", -15, 50, -25);

@@ -2,6 +2,7 @@
 // Each tween is an iTween component on the tweened object: it starts after its delay, runs for its time
 // (or its distance over its speed), eases, goes back and forth for ever (pingPong) or ends and sends its
 // oncomplete message to its oncompletetarget. A new tween replaces a running one of the same method.
+// MoveAdd moves along the object's own axes.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -100,7 +101,7 @@ public class iTween : MonoBehaviour
 			case "MoveAdd":
 			case "ShakePosition":
 				_from = Position;
-				_to = _method == "MoveTo" ? Target(_from) : _method == "MoveAdd" ? _from + Amount() : Amount();
+				_to = _method == "MoveTo" ? Target(_from) : _method == "MoveAdd" ? _from + (_local ? transform.localRotation : transform.rotation) * Amount() : Amount();
 				if (_method == "MoveTo" && _args["path"] is Vector3[] nodes)
 				{
 					_path = new List<Vector3> { _from };

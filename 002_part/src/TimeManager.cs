@@ -21,7 +21,7 @@ public class TimeManager : MonoBehaviour {
 	}
 
 	void Update () {
-		if (!LevelFailed && !timerfalse && !GameManager.LevelCompleted) {
+		if (!LevelFailed && !GameManager.LevelCompleted) {
 			guiTime -= Time.deltaTime;
 			if (guiTime <= 0) {
 				guiTime = 0;
