@@ -121,8 +121,7 @@ public class iTween : MonoBehaviour
 				break;
 			case "LookTo":
 				_fromRotation = transform.rotation;
-				Vector3 look = _args["looktarget"] is Transform t ? t.position : (Vector3)_args["looktarget"];
-				_toRotation = Quaternion.LookRotation(look - transform.position);
+				_toRotation = Quaternion.LookRotation((Vector3)_args["looktarget"] - transform.position);
 				break;
 			case "ScaleTo":
 				_from = transform.localScale;
