@@ -55,7 +55,7 @@ public sealed class Game : IDisposable
 	/// Runs frames until the log holds the text, for what waits on the network.
 	public bool WaitFor(string text)
 	{
-		for (int i = 0; i < 200 && !Log.Contains(text); i++)
+		for (int i = 0; i < 400 && !Log.Contains(text); i++)
 		{
 			System.Threading.Thread.Sleep(20);
 			Run("wait 0.1");
