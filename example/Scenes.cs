@@ -101,7 +101,10 @@ public static class Scenes
 		ImageLoader loader = Obj("ImageLoader", parent: kit).AddComponent<ImageLoader>();
 		Obj("GameConfigs2015", parent: kit).AddComponent<GameConfigs2015>();
 		Gui("PlusButtons", 0.9f, 0.85f, 100, 100, kit).gameObject.AddComponent<PlusButtonsAPIExample>();
-		configs.AsyncLoaderObj = Obj("AsyncLoaderObj", parent: kit);
+		GUITexture asyncLoader = Gui("AsyncLoaderObj", 0.45f, 0.42f, 128, 128, kit);
+		asyncLoader.enabled = false;
+		asyncLoader.gameObject.AddComponent<AsyncLoader>();
+		configs.AsyncLoaderObj = asyncLoader.gameObject;
 		configs.updatePopup = Gui("UpdatePopup", 0.3f, 0.3f, 512, 320, kit).gameObject;
 		configs.updatePopup.SetActive(false);
 		Gui("SplashScreen", 0, 0, 1280, 800).gameObject.AddComponent<FullScreenGui>();
@@ -153,6 +156,7 @@ public static class Scenes
 		menu._playGame = Page("PlayPage");
 		Click(In(menu._playGame, Gui("SurfaceMode", 0.1f, 0.08f, 200, 90)), () => menu.SelectMode("LevelSelection"), menu.SharkCheck);
 		Click(In(menu._playGame, Gui("UnderWaterMode", 0.4f, 0.08f, 200, 90)), () => menu.SelectMode("UnderWaterScene"), menu.SharkCheck);
+		Click(In(menu._playGame, Gui("SharkDisplay", 0.65f, 0.08f, 150, 90)), menu.SharkDisplay);
 		Click(In(menu._playGame, Gui("PlayBack", 0.85f, 0.08f, 100, 100)), menu.MenuUI, camEffect.GoToMenuFromTheme);
 
 		menu._sharkSelection = Page("SharkPage");

@@ -79,17 +79,18 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job05_AsyncLoaderAndPlusButtonsOutsideTheMenu()
+	public void Job05_AsyncLoaderPlusButtonsOnTheMenuAndTheGameId()
 	{
 		using Game game = new Game();
-		game.Run("wait 1");
-		Game.Find("PlusButtons").SetActive(true);
-		gameConfigs.mee.showAsyncLoader();
-		game.Run("wait 3");
+		game.Run("wait 4");
 		Assert.Equal("SharkMenu", Application.loadedLevelName);
+		Assert.True(Game.Find("PlusButtons").activeSelf);
+		Assert.Equal("com.dorrebex.angrysharkrevenge", gameConfigs.gamePackageID);
+		gameConfigs.mee.showAsyncLoader();
+		Assert.True(Game.Get<GUITexture>("AsyncLoaderObj").enabled);
+		game.Run("load Level1", "wait 0.1");
+		Assert.False(Game.Get<GUITexture>("AsyncLoaderObj").enabled);
 		Assert.False(Game.Find("PlusButtons").activeSelf);
-		Assert.DoesNotContain("SendMessage showme", game.Log);
-		Assert.DoesNotContain("SendMessage hideme", game.Log);
 	}
 
 	[Fact]
@@ -105,6 +106,12 @@ public class JobTests
 		Assert.True(Game.Find("MenuTitle").transform.position.x > 1);
 		Assert.Equal(0f, Game.Get<GUITexture>("MenuBubble").color.a, 2);
 		Assert.True(Vector3.Distance(Game.Find("MainCamera").transform.position, Game.Find("CamTheme").transform.position) < 0.5f);
+		game.Run("click SharkDisplay", "wait 1.5");
+		Assert.Equal(0.08f, Game.Find("DisplayBack").transform.position.y, 2);
+		Assert.True(Game.Find("SurfaceMode").transform.position.y < 0);
+		game.Run("click DisplayBack", "wait 1.5");
+		Assert.True(Game.Find("DisplayBack").transform.position.y < 0);
+		Assert.Equal(0.08f, Game.Find("SurfaceMode").transform.position.y, 2);
 		game.Run("click PlayBack", "click Store", "wait 4");
 		Assert.Equal(0.75f, Game.Find("StoreBoard").transform.position.y, 2);
 		Assert.True(Vector3.Distance(Game.Find("MainCamera").transform.position, Game.Find("CamStore").transform.position) < 1);

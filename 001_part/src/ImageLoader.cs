@@ -15,6 +15,7 @@ public class ImageLoader : MonoBehaviour
     void Awake()
     {
         mee = this;
+        gameConfigs.gamePackageID = gamePackageName;
     }
 
     public void loadImageForMenuAd(string token, string url)

@@ -472,7 +472,7 @@ public class gameConfigs : MonoBehaviour
     void OnLevelWasLoaded(int level)
     {
         AsyncLoaderObj.SendMessage("hideme", SendMessageOptions.DontRequireReceiver);
-        if (Application.loadedLevelName != "Menu")
+        if (Application.loadedLevelName != ImageLoader.mee.menuLevelName)
         {
             if (PlusButtonsAPIExample.mee)
             {

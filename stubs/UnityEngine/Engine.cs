@@ -41,11 +41,11 @@ namespace UnityEngine
 
 		public static List<GameObject> Objects { get { return new List<GameObject>(_objects); } }
 
-		/// Loads a scene at once, as the player loads its first scene.
+		/// Loads a scene at once, as the player loads its first scene: Unity sends it no OnLevelWasLoaded.
 		public static void Load(string scene)
 		{
 			_pendingLevel = scene;
-			DoLoad();
+			DoLoad(false);
 		}
 
 		public static void SetMouse(Vector3 position, bool down)
@@ -272,7 +272,7 @@ namespace UnityEngine
 			return all;
 		}
 
-		static void DoLoad()
+		static void DoLoad(bool sendLoaded = true)
 		{
 			string name = _pendingLevel;
 			AsyncOperation op = _pendingOp;
@@ -293,7 +293,7 @@ namespace UnityEngine
 			foreach (GameObject go in _objects.GetRange(first, _objects.Count - first))
 				foreach (Component c in go._components.ToArray()) if (c is Behaviour b) Refresh(b);
 			int index = _sceneOrder.IndexOf(name);
-			foreach (Behaviour b in Behaviours()) if (Live(b)) Call(b, "OnLevelWasLoaded", index);
+			if (sendLoaded) foreach (Behaviour b in Behaviours()) if (Live(b)) Call(b, "OnLevelWasLoaded", index);
 			if (op != null) op.isDone = true;
 		}
 
