@@ -210,7 +210,9 @@ public static class Scenes
 		GameObject intro = Obj("MenuIntroCamera", -4.4f, 10, -40);
 		intro.AddComponent<iTweenPath>().pathName = "MenuCamIn";
 		intro.GetComponent<iTweenPath>().nodes = new[] { new Vector3(-4.4f, 10, -40), new Vector3(-4.4f, 6, -30), new Vector3(-4.4f, 2, -20) };
-		intro.AddComponent<CameraMenu>()._endCameraRotation = Obj("MenuCamEnd").transform;
+		GameObject camEnd = Obj("MenuCamEnd");
+		camEnd.transform.eulerAngles = new Vector3(12, 0, 0);
+		intro.AddComponent<CameraMenu>()._endCameraRotation = camEnd.transform;
 	}
 
 	// ---- SharkLevelSelection: five islands around the camera ----

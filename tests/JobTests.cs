@@ -129,7 +129,7 @@ public class JobTests
 		PlayerPrefs.SetInt(SharkGameEnum._inGameCash, 5000);
 		SharkPage(game, "SurfaceMode");
 		Assert.False(Game.Find("PrevShark").activeSelf);
-		game.Run("click NextShark", "wait 1.2");
+		game.Run("click NextShark", "wait 1");
 		Assert.True(Game.Get<GUITexture>("Lock").enabled);
 		game.Run("click Buy2", "wait 0.2");
 		Assert.Equal(0, PlayerPrefs.GetInt(SharkGameEnum._inGameCash));
@@ -137,6 +137,8 @@ public class JobTests
 		Assert.Equal("", Game.Text("Shark2Price"));
 		Assert.False(Game.Get<GUITexture>("Buy2").enabled);
 		Assert.False(Game.Get<GUITexture>("Lock").enabled);
+		game.Run("wait 0.35");
+		Assert.Equal(1f, Game.Get<GUITexture>("SharkBought").color.a, 1);
 		game.Run("click NextShark", "click Buy3", "wait 0.3");
 		Assert.True(Game.Get<GUITexture>("NotEnoughMoney").color.a > 0.3f);
 		Assert.Equal(0, PlayerPrefs.GetInt(SharkGameEnum._sharkBought[1]));
@@ -322,6 +324,8 @@ public class JobTests
 		Assert.True(score >= 10);
 		Assert.Contains(Engine.Objects, g => g.tag == "SmallFish" && !g.GetComponent<Renderer>().enabled);
 		Assert.True(Game.Get<AudioSource>("Eating").isPlaying);
+		game.Run("wait 0.5");
+		Assert.Null(Game.Get<iTween>("FishGroup1"));
 		Assert.True((bool)Game.Get<Animator>("SharkModel").parameters["Eating"]);
 		float health = Game.Get<GUITexture>("HealthBar").pixelInset.height;
 		game.Run("key LeftArrow 6");
@@ -356,6 +360,8 @@ public class JobTests
 		game.Run("wait 4", "wait 2");
 		Assert.True(Game.Find("MenuSwimmer").transform.position.x > -30);
 		Assert.True(Game.Find("MenuIntroCamera").transform.position.z > -40);
+		game.Run("wait 10");
+		Assert.Equal(12f, Game.Find("MenuIntroCamera").transform.eulerAngles.x, 0);
 		game.Run("load Level3", "wait 5");
 		Assert.NotEqual(30f, Game.Find("BoatFloat").transform.position.z);
 		Assert.NotEqual(0f, Game.Find("Blockade").transform.position.y);

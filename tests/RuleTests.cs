@@ -201,7 +201,7 @@ public class RuleTests
 			Assert.Equal(surface[i, 1], PlayerPrefs.GetInt(SharkGameEnum._inGameCash));
 		}
 		game.Run("load UnderWaterScene", "wait 0.1");
-		int[,] underWater = { { 499, 0 }, { 500, 250 }, { 999, 250 }, { 1000, 500 }, { 1500, 750 }, { 2000, 1000 }, { 3000, 2000 }, { 4000, 2500 }, { 4999, 2500 }, { 8000, 4000 } };
+		int[,] underWater = { { 499, 0 }, { 500, 250 }, { 999, 250 }, { 1000, 500 }, { 1500, 750 }, { 2000, 1000 }, { 3000, 2000 }, { 4000, 2500 }, { 4999, 2500 }, { 7999, 2500 }, { 8000, 4000 } };
 		for (int i = 0; i < underWater.GetLength(0); i++)
 		{
 			PlayerPrefs.SetInt(SharkGameEnum._inGameCash, 0);
@@ -227,7 +227,7 @@ public class RuleTests
 		game.Run("load Level3", "wait 0.1");
 		Assert.Equal(3, GameManager._gameManagerScript.LevelTarget);
 		StaticVariables._retryMission = false;
-		StaticVariables._presentKillTask = 12;
+		StaticVariables._presentKillTask = 14;
 		StaticVariables._limitInc = 15;
 		game.Run("load Level3", "wait 0.1");
 		Assert.InRange(GameManager._gameManagerScript.LevelTarget, 4, 14);

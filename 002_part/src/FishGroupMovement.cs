@@ -154,11 +154,12 @@ public class FishGroupMovement : MonoBehaviour {
 	void BackInGame ()
 	{
 		float _playerdistance = (_playShark.transform.position - this.gameObject.transform.position).magnitude;
-		if (_playerdistance >= 15)
+		if (_playerdistance >= 15) {
 		for (int _groupFish = 0; _groupFish < _fishes.Count; _groupFish ++) {
 						_visibleFish [_groupFish].enabled = true;
 				}
 				IniPosi ();
+		}
 	}
 
 	void OnTriggerEnter (Collider sharkAttack)

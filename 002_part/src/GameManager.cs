@@ -91,6 +91,7 @@ public class GameManager : MonoBehaviour
 		if (!StaticVariables._retryMission) {
 			if (StaticVariables._presentKillTask >= 12) {
 				StaticVariables._presentKillTask = 3;
+				_prevTask = 3;
 			}
 			LevelTarget = UnityEngine.Random.Range (_prevTask + 1, StaticVariables._limitInc);
 

@@ -127,8 +127,9 @@ public class GameManagerUW : MonoBehaviour
 	void Update () 
 	{
 
-		if (UnityEngine.Time.timeSinceLevelLoad > 1 && (Time.timeSinceLevelLoad % 300) <= 0.1)
+		if (UnityEngine.Time.timeSinceLevelLoad > 1 && (Time.timeSinceLevelLoad % 300) <= 0.1 && _hungerCounter < (int)(Time.timeSinceLevelLoad / 300))
 		{
+			_hungerCounter++;
 			_hungerSpeed += 2;
 		}
 		//Display score
@@ -155,7 +156,7 @@ public class GameManagerUW : MonoBehaviour
 		{
 			_inCashDisplay.text = "2000";
 		}
-		else if (StaticVariables._levelScore >= 4000 && StaticVariables._levelScore < 5000)
+		else if (StaticVariables._levelScore >= 4000 && StaticVariables._levelScore < 8000)
 		{
 			_inCashDisplay.text = "2500";
 		}
@@ -260,7 +261,7 @@ public class GameManagerUW : MonoBehaviour
 			_cashDisplay.text = "2000";
 			PlayerPrefs.SetInt(SharkGameEnum._inGameCash, PlayerPrefs.GetInt(SharkGameEnum._inGameCash) + 2000);
 		}
-		else if (StaticVariables._levelScore >= 4000 && StaticVariables._levelScore < 5000)
+		else if (StaticVariables._levelScore >= 4000 && StaticVariables._levelScore < 8000)
 		{
 			_cashDisplay.text = "2500";
 			PlayerPrefs.SetInt(SharkGameEnum._inGameCash, PlayerPrefs.GetInt(SharkGameEnum._inGameCash) + 2500);

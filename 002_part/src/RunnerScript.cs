@@ -121,7 +121,7 @@ public class RunnerScript : MonoBehaviour {
 			"delay",0.1,
 			"easetype",iTween.EaseType.linear,
 			
-			"OnComplete","Point1",
+			"OnComplete",_loopWalk ? "Point1" : "EndAnimation",
 			"OnCompleteTarget",gameObject
 			
 			));
