@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
 using UnityEngine;
@@ -21,7 +22,12 @@ public class RuleTests
 	public void ConfigTokensFillThePagesActions()
 	{
 		using Game game = new Game();
-		game.Run("set gameConfigs xmlPaths3 " + Config("st=\"1_4_123\"", "st=\"1_45a_23v\""), "wait 0.5");
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+		game.Run("set gameConfigs xmlPaths3 " + Config("st=\"1_4_123\"", "st=\"1_45a_23v\"", "InThisLevels=\"1_7\"", "InThisLevels=\"1_7_\""), "wait 0.5");
+		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+		Assert.Equal(new[] { 1, 7 }, gameConfigs.RateLevels_ex);
+		Assert.Equal(new[] { 1, 4 }, gameConfigs.ShareLevels_ex);
+		Assert.Equal(1.3f, gameConfigs.LcAdDelay);
 		Assert.Empty(gameConfigs.MENUfs);
 		Assert.Equal(new[] { gameConfigs.ACTION_Admob }, gameConfigs.INGAMEfs);
 		Assert.Equal(new[] { gameConfigs.ACTION_Admob }, gameConfigs.LEVELCOMPLETEfs);
@@ -113,6 +119,9 @@ public class RuleTests
 		using Game game = new Game();
 		game.Run("set gameConfigs xmlPaths3 " + Config("gameversion=\"1.0\"", "gameversion=\"1.2\""), "wait 0.5");
 		AndroidJavaClass.DeviceState["getVersionName"] = "1.2";
+		gameConfigs.mee.runActions(gameConfigs.MENU_page, 1);
+		Assert.False(Game.Find("UpdatePopup").activeSelf);
+		AndroidJavaClass.DeviceState["getVersionName"] = "1.2.1";
 		gameConfigs.mee.runActions(gameConfigs.MENU_page, 1);
 		Assert.False(Game.Find("UpdatePopup").activeSelf);
 		AndroidJavaClass.DeviceState["getVersionName"] = "1.1";

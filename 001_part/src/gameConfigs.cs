@@ -290,6 +290,10 @@ public class gameConfigs : MonoBehaviour
         }
     }
     public static int currentLevelNumberU5 = 0;
+    static Version parseVersion(string versionName)
+    {
+        return new Version(versionName.Contains(".") ? versionName : versionName + ".0");
+    }
     public void runActions(string actionn, int levelNumber)
     {
 
@@ -302,8 +306,8 @@ public class gameConfigs : MonoBehaviour
             if (firstTimeAdmob)
             {
                 string intsalledversion = new AndroidJavaClass("com.example.passmsg.MainActivity").CallStatic<string>("getVersionName", new object[] { });
-                Debug.Log("Balutm versions " + float.Parse(playStoreVersion) + ">" + float.Parse(intsalledversion));
-                if (float.Parse(playStoreVersion) > float.Parse(intsalledversion) && !isUdatePopup)
+                Debug.Log("Balutm versions " + playStoreVersion + ">" + intsalledversion);
+                if (parseVersion(playStoreVersion) > parseVersion(intsalledversion) && !isUdatePopup)
                 {
                     Debug.Log("Balutm Update version Now..");
                     if (updatePopup)
@@ -639,7 +643,7 @@ public class gameConfigs : MonoBehaviour
         string isfullscreenQ = ((XmlNode)gameConfigs.mee.xmlDoc.SelectNodes("gameconfigs/skip")[0]).Attributes.GetNamedItem("isfullscreen").Value;
         if (isfullscreenQ == "true")
         {
-            Screen.fullScreen = false;
+            Screen.fullScreen = true;
         }
         else
         {
@@ -648,8 +652,8 @@ public class gameConfigs : MonoBehaviour
 
 
 
-        LcAdDelay = float.Parse(((XmlNode)gameConfigs.mee.xmlDoc.SelectNodes("gameconfigs/skip")[0]).Attributes.GetNamedItem("lcaddelay").Value);
-        LfAdDelay = float.Parse(((XmlNode)gameConfigs.mee.xmlDoc.SelectNodes("gameconfigs/skip")[0]).Attributes.GetNamedItem("lfaddelay").Value);
+        LcAdDelay = float.Parse(((XmlNode)gameConfigs.mee.xmlDoc.SelectNodes("gameconfigs/skip")[0]).Attributes.GetNamedItem("lcaddelay").Value, System.Globalization.CultureInfo.InvariantCulture);
+        LfAdDelay = float.Parse(((XmlNode)gameConfigs.mee.xmlDoc.SelectNodes("gameconfigs/skip")[0]).Attributes.GetNamedItem("lfaddelay").Value, System.Globalization.CultureInfo.InvariantCulture);
         print(LcAdDelay + " Addelays " + LfAdDelay);
 
 
@@ -735,7 +739,8 @@ public class gameConfigs : MonoBehaviour
         {
             for (int gg = 0; gg < arrr.Length; gg++)
             {
-                RateLevels_ex.Add(int.Parse(arrr[gg]));
+                if (arrr[gg].Length > 0)
+                    RateLevels_ex.Add(int.Parse(arrr[gg]));
             }
         }
         if ((node2.Attributes.GetNamedItem("ratecoins").Value != null && node2.Attributes.GetNamedItem("ratecoins").Value.Length > 0))
@@ -771,7 +776,8 @@ public class gameConfigs : MonoBehaviour
         {
             for (int gg = 0; gg < arrr1.Length; gg++)
             {
-                ShareLevels_ex.Add(int.Parse(arrr1[gg]));
+                if (arrr1[gg].Length > 0)
+                    ShareLevels_ex.Add(int.Parse(arrr1[gg]));
             }
         }
 
