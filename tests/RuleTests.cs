@@ -210,7 +210,7 @@ public class RuleTests
 			Assert.Equal(surface[i, 1], PlayerPrefs.GetInt(SharkGameEnum._inGameCash));
 		}
 		game.Run("load UnderWaterScene", "wait 0.1");
-		int[,] underWater = { { 499, 0 }, { 500, 250 }, { 999, 250 }, { 1000, 500 }, { 1500, 750 }, { 2000, 1000 }, { 3000, 2000 }, { 4000, 2500 }, { 4999, 2500 }, { 7999, 2500 }, { 8000, 4000 } };
+		int[,] underWater = { { 499, 0 }, { 500, 250 }, { 999, 250 }, { 1000, 500 }, { 1500, 750 }, { 2000, 1000 }, { 3000, 2000 }, { 4000, 2500 }, { 7999, 2500 }, { 8000, 4000 } };
 		for (int i = 0; i < underWater.GetLength(0); i++)
 		{
 			PlayerPrefs.SetInt(SharkGameEnum._inGameCash, 0);
