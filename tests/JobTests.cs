@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// One test a job of shared/JOBS.md, run through the host's scenes as the program joins them.
+/// One test for each thing the game offers, run through the host's scenes as the program joins them.
 public class JobTests
 {
 	/// From the start to the shark page of a mode.
@@ -19,7 +19,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job01_ConfigFallsBackToTheLocalXmlAndLoadsTheMenu()
+	public void ConfigFallsBackToTheLocalXmlAndLoadsTheMenu()
 	{
 		using Game game = new Game();
 		game.Run("wait 1");
@@ -34,7 +34,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job02_LevelStartRunsTheInGamePageAds()
+	public void LevelStartRunsTheInGamePageAds()
 	{
 		using Game game = new Game();
 		game.Run("wait 4", "load Level1", "wait 0.1");
@@ -43,7 +43,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job03_AndroidHelpersReachTheAndroidSide()
+	public void AndroidHelpersReachTheAndroidSide()
 	{
 		using Game game = new Game();
 		game.Run("wait 1");
@@ -70,7 +70,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job04_ClickAndInstallCountsReachTheStatsServer()
+	public void ClickAndInstallCountsReachTheStatsServer()
 	{
 		using Game game = new Game();
 		Assert.True(game.WaitFor("install to server.."));
@@ -79,7 +79,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job05_AsyncLoaderPlusButtonsOnTheMenuAndTheGameId()
+	public void AsyncLoaderPlusButtonsOnTheMenuAndTheGameId()
 	{
 		using Game game = new Game();
 		game.Run("wait 4");
@@ -94,7 +94,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job06_MainMenuPagesCameraCashAndSound()
+	public void MainMenuPagesCameraCashAndSound()
 	{
 		using Game game = new Game();
 		PlayerPrefs.SetInt(SharkGameEnum._inGameCash, 1234);
@@ -123,7 +123,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job07_SharkPageBrowsesBuysAndRates()
+	public void SharkPageBrowsesBuysAndRates()
 	{
 		using Game game = new Game();
 		PlayerPrefs.SetInt(SharkGameEnum._inGameCash, 5000);
@@ -158,7 +158,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job08_ChoosingASharkLoadsItsModesScene()
+	public void ChoosingASharkLoadsItsModesScene()
 	{
 		using Game game = new Game();
 		PlayerPrefs.SetInt(SharkGameEnum._sharkBought[1], 1);
@@ -176,7 +176,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job09_LevelChoiceBrowsesIslandsAndLoadsUnlockedOnes()
+	public void LevelChoiceBrowsesIslandsAndLoadsUnlockedOnes()
 	{
 		using Game game = new Game();
 		PlayerPrefs.SetInt(SharkGameEnum._islandUnlocked, 2);
@@ -198,7 +198,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job10_LoadingSceneAnimatesThenLoadsTheChosenScene()
+	public void LoadingSceneAnimatesThenLoadsTheChosenScene()
 	{
 		using Game game = new Game();
 		StaticVariables._loadScene = "UnderWaterScene";
@@ -213,7 +213,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job11_SurfaceLevelHelpTaskAndCatchingPeople()
+	public void SurfaceLevelHelpTaskAndCatchingPeople()
 	{
 		using Game game = new Game();
 		game.Run("wait 4", "load Level1", "wait 1.2");
@@ -239,7 +239,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job12_LevelCompleteUnlocksPaysAndOffersRateAndShare()
+	public void LevelCompleteUnlocksPaysAndOffersRateAndShare()
 	{
 		using Game game = new Game();
 		StartLevel(game, 1);
@@ -269,7 +269,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job13_LevelFailsOnTimeReplaysQuitsAndLeaves()
+	public void LevelFailsOnTimeReplaysQuitsAndLeaves()
 	{
 		using Game game = new Game();
 		StartLevel(game, 2);
@@ -299,7 +299,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job14_IntroSceneIsPlayedWithSharkOneAndEndsTheNewGame()
+	public void IntroSceneIsPlayedWithSharkOneAndEndsTheNewGame()
 	{
 		using Game game = new Game();
 		StaticVariables._sharkSelected = 3;
@@ -312,7 +312,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job15_UnderWaterEatingMinePauseAndStarving()
+	public void UnderWaterEatingMinePauseAndStarving()
 	{
 		using Game game = new Game();
 		PlayerPrefs.SetInt(SharkGameEnum._sharkBought[1], 1);
@@ -344,7 +344,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job16_VideoCounterTakesTwoOffEachTime()
+	public void VideoCounterTakesTwoOffEachTime()
 	{
 		using Game game = new Game();
 		game.Run("wait 4", "click Videoshark", "click Videoshark");
@@ -353,7 +353,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job17_SceneryAndSmallPartsMove()
+	public void SceneryAndSmallPartsMove()
 	{
 		using Game game = new Game();
 		Assert.Equal(800, Game.Get<GUITexture>("SplashScreen").pixelInset.height);
