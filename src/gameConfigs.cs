@@ -29,7 +29,7 @@ public class gameConfigs : MonoBehaviour
     public static string descriptionFB;
     public static string imgLinkTo;
     public static string needChartBoost;
-    string actionn = string.Empty;
+    string action = string.Empty;
     int nextRotAdIs = 1;
     bool firstTimeImpression = false;
 
@@ -156,8 +156,8 @@ public class gameConfigs : MonoBehaviour
 
 
 
-        AndroidJavaClass javaclss = new AndroidJavaClass("com.example.passmsg.MainActivity");
-        javaclss.CallStatic("SetIDsToJar", new object[] { adMobID, gameName });
+        AndroidJavaClass javaclass = new AndroidJavaClass("com.example.passmsg.MainActivity");
+        javaclass.CallStatic("SetIDsToJar", new object[] { adMobID, gameName });
 
 
         textAsset = (TextAsset)Resources.Load(xmlNameInResouse);
@@ -204,7 +204,7 @@ public class gameConfigs : MonoBehaviour
 
 
 
-    void showAbMobAdFinal5()
+    void showAdmobAd()
     {
         if (Time.time > adshowenAt + AdmobTimer && PlayerPrefs.GetString(NoAdsDone) != "true")
         {
@@ -294,38 +294,38 @@ public class gameConfigs : MonoBehaviour
     {
         return new Version(versionName.Contains(".") ? versionName : versionName + ".0");
     }
-    public void runActions(string actionn, int levelNumber)
+    public void runActions(string page, int levelNumber)
     {
 
         currentLevelNumberU5 = levelNumber;
-        if (actionn == MENU_page)
+        if (page == MENU_page)
         {
             loadActions(MENUfs);
             Analytics.gua.sendEventHit("pagesn", "Menu", null, -1);
 
             if (firstTimeAdmob)
             {
-                string intsalledversion = new AndroidJavaClass("com.example.passmsg.MainActivity").CallStatic<string>("getVersionName", new object[] { });
-                Debug.Log("Balutm versions " + playStoreVersion + ">" + intsalledversion);
-                if (parseVersion(playStoreVersion) > parseVersion(intsalledversion) && !isUdatePopup)
+                string installedversion = new AndroidJavaClass("com.example.passmsg.MainActivity").CallStatic<string>("getVersionName", new object[] { });
+                Debug.Log("Balutm versions " + playStoreVersion + ">" + installedversion);
+                if (parseVersion(playStoreVersion) > parseVersion(installedversion) && !isUpdatePopup)
                 {
                     Debug.Log("Balutm Update version Now..");
                     if (updatePopup)
                     {
                         updatePopup.SetActive(true);
-                        isUdatePopup = true;
+                        isUpdatePopup = true;
                     }
                 }
             }
 
 
-            string getreferre = new AndroidJavaClass("com.example.passmsg.MainActivity").CallStatic<string>("getReferrernow", new object[] { });
-            gameObject.SendMessage("myreferrer", getreferre);
+            string referrer = new AndroidJavaClass("com.example.passmsg.MainActivity").CallStatic<string>("getReferrernow", new object[] { });
+            gameObject.SendMessage("myreferrer", referrer);
 
             gameObject.SendMessage("onMenuPageAdEvent");
 
         }
-        else if (actionn == INGAME_page)
+        else if (page == INGAME_page)
         {
             loadAdmobForMenu();
             loadActions(INGAMEfs);
@@ -335,7 +335,7 @@ public class gameConfigs : MonoBehaviour
             gameObject.SendMessage("onIngamePageEvent");
 
         }
-        else if (actionn == LEVELCOMPLETE_page)
+        else if (page == LEVELCOMPLETE_page)
         {
 
             loadActions(LEVELCOMPLETEfs);
@@ -344,7 +344,7 @@ public class gameConfigs : MonoBehaviour
 
             gameObject.SendMessage("onLevelCompletePageAdEvent");
         }
-        else if (actionn == LEVELFAIL_page)
+        else if (page == LEVELFAIL_page)
         {
             loadActions(LEVELFAILfs);
             print("balatm in LEVELFAIL_page__________________");
@@ -352,7 +352,7 @@ public class gameConfigs : MonoBehaviour
 
             gameObject.SendMessage("onLevelFailPageAdEvent");
         }
-        else if (actionn == OTHER_page)
+        else if (page == OTHER_page)
         {
             loadActions(OTHERSfs);
             print("balatm in OTHERS_page__________________");
@@ -366,23 +366,23 @@ public class gameConfigs : MonoBehaviour
         for (k = 0; k < allActions.Count; k++)
         {
 
-            actionn = allActions[k];
-            Debug.Log("Balutm unity Run Action****************" + actionn);
-            if (actionn == ACTION_Admob)
+            action = allActions[k];
+            Debug.Log("Balutm unity Run Action****************" + action);
+            if (action == ACTION_Admob)
             {
 
 
                 if (!needAdRotation)
                 {
                     Debug.Log("Balutm no Rotation Ads");
-                    showAbMobAdFinal5();
+                    showAdmobAd();
                 }
                 else
                 {
                     Debug.Log("Balutm in Rotation Mode=" + nextRotAdIs);
                     if (nextRotAdIs == 1)
                     {
-                        showAbMobAdFinal5();
+                        showAdmobAd();
                     }
                     else if (nextRotAdIs == 2 && Time.time > adshowenAt + AdmobTimer && PlayerPrefs.GetString(NoAdsDone) != "true")
                     {
@@ -395,7 +395,7 @@ public class gameConfigs : MonoBehaviour
                         }
                         else
                         {
-                            showAbMobAdFinal5();
+                            showAdmobAd();
                         }
                         adshowenAt = Time.time;
                     }
@@ -405,7 +405,7 @@ public class gameConfigs : MonoBehaviour
 
             }
 
-            else if (actionn == ACTION_Chart)
+            else if (action == ACTION_Chart)
             {
                 if (PlayerPrefs.GetString(NoAdsDone) != "true")
                 {
@@ -433,36 +433,36 @@ public class gameConfigs : MonoBehaviour
         }
 
     }
-    void checkpages(string keyys, string actionn)
+    void checkpages(string keys, string action)
     {
-        for (k = 0; k < keyys.Length; k++)
+        for (k = 0; k < keys.Length; k++)
         {
-            if (keyys[k] == 49)
+            if (keys[k] == '1')
             {
-                MENUfs.Add(actionn);
+                MENUfs.Add(action);
             }
-            else if (keyys[k] == 50)
+            else if (keys[k] == '2')
             {
-                INGAMEfs.Add(actionn);
+                INGAMEfs.Add(action);
             }
-            else if (keyys[k] == 51)
+            else if (keys[k] == '3')
             {
-                LEVELCOMPLETEfs.Add(actionn);
+                LEVELCOMPLETEfs.Add(action);
             }
-            else if (keyys[k] == 52)
+            else if (keys[k] == '4')
             {
-                LEVELFAILfs.Add(actionn);
+                LEVELFAILfs.Add(action);
             }
-            else if (keyys[k] == 53)
+            else if (keys[k] == '5')
             {
-                OTHERSfs.Add(actionn);
+                OTHERSfs.Add(action);
             }
-            else if (keyys[k] == 97)
+            else if (keys[k] == 'a')
             {
                 needAdRotation = true;
             }
 
-            else if (keyys[k] == 'v')
+            else if (keys[k] == 'v')
             {
                 needAdRotationVungle = true;
 
@@ -535,16 +535,16 @@ public class gameConfigs : MonoBehaviour
             print("menu link to " + menuAdClickLink);
         }
 
-        XmlNode node1 = xmlDoc.SelectNodes("gameconfigs/g" + gameXML_ID)[0];
-        string[] sectoks = node1.Attributes.GetNamedItem("st").Value.Split("_"[0]);
+        XmlNode gameNode = xmlDoc.SelectNodes("gameconfigs/g" + gameXML_ID)[0];
+        string[] sectoks = gameNode.Attributes.GetNamedItem("st").Value.Split("_"[0]);
         requestAt = AdmobTimer - 15;
         adshowenAt = -AdmobTimer;
 
         try
         {
-            if (node1.Attributes.GetNamedItem("adtoaddelay") != null)
+            if (gameNode.Attributes.GetNamedItem("adtoaddelay") != null)
             {
-                string timerstring = node1.Attributes.GetNamedItem("adtoaddelay").Value;
+                string timerstring = gameNode.Attributes.GetNamedItem("adtoaddelay").Value;
                 if (timerstring != null && timerstring.Length > 0)
                 {
                     AdmobTimer = int.Parse(timerstring);
@@ -626,7 +626,7 @@ public class gameConfigs : MonoBehaviour
         
 
         //levelversioncheck
-        string fromLevelXML = ((XmlNode)gameConfigs.mee.xmlDoc.SelectNodes("gameconfigs/skip")[0]).Attributes.GetNamedItem("levelxmlversion").Value;
+        string fromLevelXML = gameConfigs.mee.xmlDoc.SelectNodes("gameconfigs/skip")[0].Attributes.GetNamedItem("levelxmlversion").Value;
         string storedXMLversion = PlayerPrefs.GetString("XMLVersionNew", string.Empty);
         if (fromLevelXML != storedXMLversion)
         {
@@ -636,11 +636,11 @@ public class gameConfigs : MonoBehaviour
         GameConfigs2015.SetSkipLevel();
 
         //gameversion check
-        playStoreVersion = ((XmlNode)gameConfigs.mee.xmlDoc.SelectNodes("gameconfigs/skip")[0]).Attributes.GetNamedItem("gameversion").Value;
+        playStoreVersion = gameConfigs.mee.xmlDoc.SelectNodes("gameconfigs/skip")[0].Attributes.GetNamedItem("gameversion").Value;
 
 
         //isfullscreen
-        string isfullscreenQ = ((XmlNode)gameConfigs.mee.xmlDoc.SelectNodes("gameconfigs/skip")[0]).Attributes.GetNamedItem("isfullscreen").Value;
+        string isfullscreenQ = gameConfigs.mee.xmlDoc.SelectNodes("gameconfigs/skip")[0].Attributes.GetNamedItem("isfullscreen").Value;
         if (isfullscreenQ == "true")
         {
             Screen.fullScreen = true;
@@ -652,8 +652,8 @@ public class gameConfigs : MonoBehaviour
 
 
 
-        LcAdDelay = float.Parse(((XmlNode)gameConfigs.mee.xmlDoc.SelectNodes("gameconfigs/skip")[0]).Attributes.GetNamedItem("lcaddelay").Value, System.Globalization.CultureInfo.InvariantCulture);
-        LfAdDelay = float.Parse(((XmlNode)gameConfigs.mee.xmlDoc.SelectNodes("gameconfigs/skip")[0]).Attributes.GetNamedItem("lfaddelay").Value, System.Globalization.CultureInfo.InvariantCulture);
+        LcAdDelay = float.Parse(gameConfigs.mee.xmlDoc.SelectNodes("gameconfigs/skip")[0].Attributes.GetNamedItem("lcaddelay").Value, System.Globalization.CultureInfo.InvariantCulture);
+        LfAdDelay = float.Parse(gameConfigs.mee.xmlDoc.SelectNodes("gameconfigs/skip")[0].Attributes.GetNamedItem("lfaddelay").Value, System.Globalization.CultureInfo.InvariantCulture);
         print(LcAdDelay + " Addelays " + LfAdDelay);
 
 
@@ -661,12 +661,12 @@ public class gameConfigs : MonoBehaviour
         GameConfigs2015.mee.setMoreGames();
 
         //subscribe
-        XmlNode node5 = gameConfigs.mee.xmlDoc.SelectNodes("gameconfigs/skip")[0];
-        if (node5.Attributes.GetNamedItem("subcribeon") != null)
+        XmlNode skipNode = gameConfigs.mee.xmlDoc.SelectNodes("gameconfigs/skip")[0];
+        if (skipNode.Attributes.GetNamedItem("subcribeon") != null)
         {
-            if (node5.Attributes.GetNamedItem("subcribeon").Value.Length > 1)
+            if (skipNode.Attributes.GetNamedItem("subcribeon").Value.Length > 1)
             {
-                string splittingkeys = node5.Attributes.GetNamedItem("subcribeon").Value;
+                string splittingkeys = skipNode.Attributes.GetNamedItem("subcribeon").Value;
                 string[] toks = splittingkeys.Split("_"[0]);
             }
         }
@@ -674,11 +674,11 @@ public class gameConfigs : MonoBehaviour
 
         //fbcoinspending
 
-        if (node5.Attributes.GetNamedItem("fbcoinsgive") != null)
+        if (skipNode.Attributes.GetNamedItem("fbcoinsgive") != null)
         {
-            if (node5.Attributes.GetNamedItem("fbcoinsgive").Value.Length > 0)
+            if (skipNode.Attributes.GetNamedItem("fbcoinsgive").Value.Length > 0)
             {
-                isFBShareCoinsGive = int.Parse(node5.Attributes.GetNamedItem("fbcoinsgive").Value);
+                isFBShareCoinsGive = int.Parse(skipNode.Attributes.GetNamedItem("fbcoinsgive").Value);
             }
             else
             {
@@ -721,31 +721,31 @@ public class gameConfigs : MonoBehaviour
 
         }
         //Rate
-        XmlNode node2 = gameConfigs.mee.xmlDoc.SelectNodes("gameconfigs/rate")[0];
-        tempCollect = node2.Attributes.GetNamedItem("ratingPopupInThisLevels").Value;
+        XmlNode rateNode = gameConfigs.mee.xmlDoc.SelectNodes("gameconfigs/rate")[0];
+        tempCollect = rateNode.Attributes.GetNamedItem("ratingPopupInThisLevels").Value;
 
-        string[] arrr = new string[1];
-        Rate_text = node2.Attributes.GetNamedItem("rateText").Value.ToString();
+        string[] rateLevelTokens = new string[1];
+        Rate_text = rateNode.Attributes.GetNamedItem("rateText").Value;
 
         if (tempCollect.Contains("_"))
         {
-            arrr = tempCollect.Split("_"[0]);
+            rateLevelTokens = tempCollect.Split("_"[0]);
         }
         else
         {
-            arrr[0] = tempCollect;
+            rateLevelTokens[0] = tempCollect;
         }
-        if (arrr.Length > 0)
+        if (rateLevelTokens.Length > 0)
         {
-            for (int gg = 0; gg < arrr.Length; gg++)
+            for (int gg = 0; gg < rateLevelTokens.Length; gg++)
             {
-                if (arrr[gg].Length > 0)
-                    RateLevels_ex.Add(int.Parse(arrr[gg]));
+                if (rateLevelTokens[gg].Length > 0)
+                    RateLevels_ex.Add(int.Parse(rateLevelTokens[gg]));
             }
         }
-        if ((node2.Attributes.GetNamedItem("ratecoins").Value != null && node2.Attributes.GetNamedItem("ratecoins").Value.Length > 0))
+        if ((rateNode.Attributes.GetNamedItem("ratecoins").Value != null && rateNode.Attributes.GetNamedItem("ratecoins").Value.Length > 0))
         {
-            Rate_Coins = int.Parse(node2.Attributes.GetNamedItem("ratecoins").Value.ToString());
+            Rate_Coins = int.Parse(rateNode.Attributes.GetNamedItem("ratecoins").Value);
 
         }
         else
@@ -758,33 +758,33 @@ public class gameConfigs : MonoBehaviour
 
 
         //Share
-        XmlNode node3 = gameConfigs.mee.xmlDoc.SelectNodes("gameconfigs/share")[0];
-        string temmpp = node3.Attributes.GetNamedItem("sharePopupInThisLevels").Value;
+        XmlNode shareNode = gameConfigs.mee.xmlDoc.SelectNodes("gameconfigs/share")[0];
+        string sharePopupLevels = shareNode.Attributes.GetNamedItem("sharePopupInThisLevels").Value;
 
-        string[] arrr1 = new string[1];
+        string[] shareLevelTokens = new string[1];
 
-        Share_text = node3.Attributes.GetNamedItem("shareText").Value.ToString();
-        if (temmpp.Contains("_"))
+        Share_text = shareNode.Attributes.GetNamedItem("shareText").Value;
+        if (sharePopupLevels.Contains("_"))
         {
-            arrr1 = temmpp.Split("_"[0]);
+            shareLevelTokens = sharePopupLevels.Split("_"[0]);
         }
         else
         {
-            arrr1[0] = temmpp;
+            shareLevelTokens[0] = sharePopupLevels;
         }
-        if (arrr1.Length > 0)
+        if (shareLevelTokens.Length > 0)
         {
-            for (int gg = 0; gg < arrr1.Length; gg++)
+            for (int gg = 0; gg < shareLevelTokens.Length; gg++)
             {
-                if (arrr1[gg].Length > 0)
-                    ShareLevels_ex.Add(int.Parse(arrr1[gg]));
+                if (shareLevelTokens[gg].Length > 0)
+                    ShareLevels_ex.Add(int.Parse(shareLevelTokens[gg]));
             }
         }
 
 
-        if ((node3.Attributes.GetNamedItem("sharecoins").Value != null && node3.Attributes.GetNamedItem("sharecoins").Value.Length > 0))
+        if ((shareNode.Attributes.GetNamedItem("sharecoins").Value != null && shareNode.Attributes.GetNamedItem("sharecoins").Value.Length > 0))
         {
-            Share_Coins = int.Parse(node3.Attributes.GetNamedItem("sharecoins").Value.ToString());
+            Share_Coins = int.Parse(shareNode.Attributes.GetNamedItem("sharecoins").Value);
         }
         else
         {
@@ -800,8 +800,8 @@ public class gameConfigs : MonoBehaviour
         {
             if (mee && mee.xmlDoc != null)
             {
-                XmlNode node5 = mee.xmlDoc.SelectNodes("gameconfigs/shareLink")[0];
-                string linkInfo = node5.Attributes.GetNamedItem("urlFB").Value;
+                XmlNode shareLinkNode = mee.xmlDoc.SelectNodes("gameconfigs/shareLink")[0];
+                string linkInfo = shareLinkNode.Attributes.GetNamedItem("urlFB").Value;
 
                 using (AndroidJavaClass jc = new AndroidJavaClass("com.bribevia.moregames.webViewClass"))
                 {
@@ -848,18 +848,18 @@ public class gameConfigs : MonoBehaviour
         forRateCheck();
     }
 
-    public void clickstorePHP(string to, string typee)
+    public void clickstorePHP(string to, string type)
     {
-        StartCoroutine(clickstore(to, typee));
+        StartCoroutine(clickstore(to, type));
     }
-    IEnumerator clickstore(string to, string typee)
+    IEnumerator clickstore(string to, string type)
     {
-        WWW www = new WWW("http://gamestats.example/gamedownload/click.php?click_from=" + gamePackageID + "&click_to=" + to + "&click_type=" + typee);
+        WWW www = new WWW("http://gamestats.example/gamedownload/click.php?click_from=" + gamePackageID + "&click_to=" + to + "&click_type=" + type);
         yield return www;
 
         if (www.error == null)
         {
-            print("balatm stored click to server.." + to + " " + typee);
+            print("balatm stored click to server.." + to + " " + type);
         }
         else
         {
@@ -912,25 +912,25 @@ public class gameConfigs : MonoBehaviour
     }
 
 
-    public void jarToast(string msgg)
+    public void jarToast(string msg)
     {
-        jarclass("showUnityMsg", msgg);
+        jarclass("showUnityMsg", msg);
 
 
     }
-    public void jarclass(string method, string msgg)
+    public void jarclass(string method, string msg)
     {
-        new AndroidJavaClass("com.example.passmsg.MainActivity").CallStatic(method, new object[] { msgg });
+        new AndroidJavaClass("com.example.passmsg.MainActivity").CallStatic(method, new object[] { msg });
 
-        Debug.Log("JarClass Method=" + method + " LogMsg=" + msgg);
+        Debug.Log("JarClass Method=" + method + " LogMsg=" + msg);
     }
 
 
 
-    public void usePromoCode(string message, string codee)
+    public void usePromoCode(string message, string code)
     {
 
-        new AndroidJavaClass("com.example.passmsg.MainActivity").CallStatic("showPromoCode", new object[] { message, codee });
+        new AndroidJavaClass("com.example.passmsg.MainActivity").CallStatic("showPromoCode", new object[] { message, code });
 
 
     }
@@ -949,16 +949,16 @@ public class gameConfigs : MonoBehaviour
 
     }
 
-    public void showCustomPopup(string message, string yesbuttonname, string caclebutonname, string titlee = "", string idd = "")
+    public void showCustomPopup(string message, string yesbuttonname, string cancelbuttonname, string title = "", string id = "")
     {
-        Debug.Log("showCustomPopup " + idd);
-        if (idd == string.Empty)
+        Debug.Log("showCustomPopup " + id);
+        if (id == string.Empty)
         {
-            new AndroidJavaClass("com.example.passmsg.MainActivity").CallStatic("SHOWPOPUP", new object[] { message, yesbuttonname, caclebutonname, titlee });
+            new AndroidJavaClass("com.example.passmsg.MainActivity").CallStatic("SHOWPOPUP", new object[] { message, yesbuttonname, cancelbuttonname, title });
         }
         else
         {
-            new AndroidJavaClass("com.example.passmsg.MainActivity").CallStatic("SHOWPOPUP", new object[] { message, yesbuttonname, caclebutonname, titlee, idd });
+            new AndroidJavaClass("com.example.passmsg.MainActivity").CallStatic("SHOWPOPUP", new object[] { message, yesbuttonname, cancelbuttonname, title, id });
         }
     }
 
@@ -970,7 +970,7 @@ public class gameConfigs : MonoBehaviour
     public GameObject updatePopup;
 
     public static string playStoreVersion = "0.1";
-    static bool isUdatePopup = false;
+    static bool isUpdatePopup = false;
 
     public string tempCollect;
 
