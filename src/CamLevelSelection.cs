@@ -31,7 +31,7 @@ public class CamLevelSelection : MonoBehaviour
 		_cameraNumber = 1; 
 		_camLSscript = this;
 		_levelSelectUI.MoveInGUI ();
-		_lock.GetComponent<GUITexture> ().enabled = false;
+		_lock.enabled = false;
 		_cameraNumber = 1;
 
 		StaticVariables.sv_showLevel = StaticVariables.sv_showLevel + 1;
@@ -116,7 +116,7 @@ public class CamLevelSelection : MonoBehaviour
 		{
 			btn_prevLvl.enabled=false;
 			iTween.RotateTo (this.gameObject, iTween.Hash ("y", 0, "time", 1, "delay", 0, "easeType", iTween.EaseType.easeInOutSine));
-			_lock.GetComponent<GUITexture> ().enabled = false;
+			_lock.enabled = false;
 		}
 		if(_cameraNumber == 2)
 		{
@@ -146,34 +146,34 @@ public class CamLevelSelection : MonoBehaviour
 	{
 		if(_cameraNumber == 2) {
 			if(PlayerPrefs.GetInt(SharkGameEnum._islandUnlocked) >= 2){
-				_lock.GetComponent<GUITexture>().enabled = false;
+				_lock.enabled = false;
 			}
 			else {
-				_lock.GetComponent<GUITexture>().enabled = true;
+				_lock.enabled = true;
 			}
 		}
 		if(_cameraNumber == 3) {
 			if(PlayerPrefs.GetInt(SharkGameEnum._islandUnlocked) >= 3){
-				_lock.GetComponent<GUITexture>().enabled = false;
+				_lock.enabled = false;
 			}
 			else {
-				_lock.GetComponent<GUITexture>().enabled = true;
+				_lock.enabled = true;
 			}
 		}
 		if(_cameraNumber == 4) {
 			if(PlayerPrefs.GetInt(SharkGameEnum._islandUnlocked) >= 4){
-				_lock.GetComponent<GUITexture>().enabled = false;
+				_lock.enabled = false;
 			}
 			else {
-				_lock.GetComponent<GUITexture>().enabled = true;
+				_lock.enabled = true;
 			}
 		}
 		if(_cameraNumber == 5) {
 			if(PlayerPrefs.GetInt(SharkGameEnum._islandUnlocked) >= 5){
-				_lock.GetComponent<GUITexture>().enabled = false;
+				_lock.enabled = false;
 			}
 			else {
-				_lock.GetComponent<GUITexture>().enabled = true;
+				_lock.enabled = true;
 			}
 		}
 	}

@@ -17,11 +17,11 @@ public class CameraShift : MonoBehaviour {
 		{
 			if(btn_Up.GetScreenRect().Contains(Input.mousePosition))
 			{
-				this.gameObject.transform.position += new Vector3(0,1,0)*Time.deltaTime*_speed;
+				transform.position += new Vector3(0,1,0)*Time.deltaTime*_speed;
 			}
 			if(btn_Down.GetScreenRect().Contains(Input.mousePosition))
 			{
-				this.gameObject.transform.position -= new Vector3(0,1,0)*Time.deltaTime*_speed;
+				transform.position -= new Vector3(0,1,0)*Time.deltaTime*_speed;
 			}
 		}
 	}

@@ -58,7 +58,7 @@ public class Controller : MonoBehaviour {
 		sb_taskSeen=false;
 		_swimSound=GameObject.FindGameObjectWithTag("SwimShark").GetComponent<AudioSource>();	
 		Input.multiTouchEnabled=true;
-		GameObject.Find("water_plane_top").gameObject.tag="WaterTop";
+		GameObject.Find("water_plane_top").tag="WaterTop";
 		RotateSpeed=40;
 		ScorePop=GameObject.Find("ScorePop").GetComponent<GUIText>();
 		ScorePopColor=Color.yellow;
@@ -94,13 +94,13 @@ public class Controller : MonoBehaviour {
 				HelpPop=GameObject.Find("HelpPop").GetComponent<GUITexture>();
 				HelpOk=GameObject.Find("HelpOk").GetComponent<GUITexture>();
 				HelpObj=GameObject.Find("HelpObjects");
-				HelpObj.gameObject.SetActive(false);
+				HelpObj.SetActive(false);
 		if(StaticVariables._currentLevel==1||Application.loadedLevelName=="IntroScene"){
 			if(_helpShown=="NotShown"){
 				_helpShown="Shown";
 				GuiTextureSizer(HelpPop);
 				GuiTextureSizer(HelpOk);
-				HelpObj.gameObject.SetActive(false);
+				HelpObj.SetActive(false);
 				Invoke("WaitForHelp",1f);
 				Invoke("PauseforTask",2f);
 			}
@@ -206,7 +206,7 @@ public class Controller : MonoBehaviour {
 		if(Health<=0 &&GameManager.LevelCompleted==false){				
 			TimeManager.LevelFailed=true;
 			GameManager._gameManagerScript.LevelHasFailed();
-			_levelFail.gameObject.SetActive(true);
+			_levelFail.SetActive(true);
 		}
 
 		if(GetComponent<Animation>().IsPlaying("deathcrok")){
@@ -313,14 +313,14 @@ public class Controller : MonoBehaviour {
 	void InputControll(Vector2 Pos){
 		if(PlayerPrefs.GetInt("Level")==1 || Application.loadedLevelName=="IntroScene"){
 			if(HelpOk.GetScreenRect().Contains(Pos)&&HelpPop.gameObject.activeInHierarchy==true){
-				HelpObj.gameObject.SetActive(false);
+				HelpObj.SetActive(false);
 				Time.timeScale=1;
 				TaskText.text=string.Empty;
 			}
 		}
 		if(TaskPatch.GetScreenRect().Contains(Pos) && TaskPatch.gameObject.activeInHierarchy==true  &&Time.timeScale==0){	
 			if(PlayerPrefs.GetInt("Level")==1){
-				HelpObj.gameObject.SetActive(false);
+				HelpObj.SetActive(false);
 				Time.timeScale=1;
 				TaskPatch.gameObject.SetActive(false);
 				TaskText.text=string.Empty;
@@ -429,7 +429,7 @@ public class Controller : MonoBehaviour {
 			}
 	}
 	void WaitForHelp(){
-		HelpObj.gameObject.SetActive(true);
+		HelpObj.SetActive(true);
 		Time.timeScale=0;
 	}
 	void PauseforTask(){
@@ -449,7 +449,7 @@ public class Controller : MonoBehaviour {
 				guitextureName.pixelInset=new Rect(0,0,Screen.width*(textureWidth/buildTexPageWidth),Screen.height*(textureHeight/buildTexPageHeight));
 	}
 	void GuiTextureSizer(GUITexture GUITextureName){
-	if(GUITextureName.GetComponent<GUITexture>().texture!=null){
+	if(GUITextureName.texture!=null){
 		GUITextureName.pixelInset=new Rect(0,0,Screen.width*(GUITextureName.texture.width/GUIPageWidth),Screen.height*(GUITextureName.texture.height/GUIPageHeight));
 		}
 	}

@@ -93,7 +93,7 @@ public class FishGroupMovement : MonoBehaviour {
 			print ("Random: " + _rdmPosi);
 
 
-			Vector3 _target = new Vector3 (_children.gameObject.transform.position.x + _rdmPosi.x, _children.gameObject.transform.position.y + _rdmPosi.y, _children.gameObject.transform.position.z);
+			Vector3 _target = new Vector3 (_children.position.x + _rdmPosi.x, _children.position.y + _rdmPosi.y, _children.position.z);
 
 			iTween.LookTo(_children.gameObject,iTween.Hash ("looktarget", _target,"time", 0.5,"easetype", iTween.EaseType.easeInOutSine));
 
@@ -113,9 +113,9 @@ public class FishGroupMovement : MonoBehaviour {
 
 		 _iniPosiVector = new Vector3[_fishes.Count];
 		for (int i = 0; i < _fishes.Count; i++) {
-			_iniPosiVector [i] = new Vector3 (_fishes [i].gameObject.transform.localPosition.x, _fishes [i].gameObject.transform.localPosition.y, _fishes [i].gameObject.transform.localPosition.z);
+			_iniPosiVector [i] = new Vector3 (_fishes [i].transform.localPosition.x, _fishes [i].transform.localPosition.y, _fishes [i].transform.localPosition.z);
 
-			_visibleFish[i] = _fishes[i].gameObject.GetComponentInChildren<SkinnedMeshRenderer>();
+			_visibleFish[i] = _fishes[i].GetComponentInChildren<SkinnedMeshRenderer>();
 		}
 
 
@@ -145,7 +145,7 @@ public class FishGroupMovement : MonoBehaviour {
 
 		foreach (Transform _children in this.transform)
 		{
-			_children.transform.localPosition = Vector3.Lerp(_children.transform.localPosition,new Vector3(_iniPosiVector[_childApply].x,_iniPosiVector[_childApply].y,_iniPosiVector[_childApply].z),Time.deltaTime *2);
+			_children.localPosition = Vector3.Lerp(_children.localPosition,new Vector3(_iniPosiVector[_childApply].x,_iniPosiVector[_childApply].y,_iniPosiVector[_childApply].z),Time.deltaTime *2);
 			_childApply ++;
 		}
 		Invoke ("IniPosi",2);
@@ -153,7 +153,7 @@ public class FishGroupMovement : MonoBehaviour {
 
 	void BackInGame ()
 	{
-		float _playerdistance = (_playShark.transform.position - this.gameObject.transform.position).magnitude;
+		float _playerdistance = (_playShark.transform.position - transform.position).magnitude;
 		if (_playerdistance >= 15) {
 		for (int _groupFish = 0; _groupFish < _fishes.Count; _groupFish ++) {
 						_visibleFish [_groupFish].enabled = true;

@@ -68,10 +68,10 @@ public class GameManager : MonoBehaviour
 	void Start ()
 	{
 
-		mg_rateUs = GameObject.FindGameObjectWithTag ("RatePop").gameObject;
+		mg_rateUs = GameObject.FindGameObjectWithTag ("RatePop");
 		mg_rateUs.SetActive (false);
 
-		mg_shareMe = GameObject.FindGameObjectWithTag ("SharePopup").gameObject;
+		mg_shareMe = GameObject.FindGameObjectWithTag ("SharePopup");
 		mg_shareMe.SetActive (false);
 
 		mg_quitLevelPop.SetActive (false);
@@ -108,7 +108,7 @@ public class GameManager : MonoBehaviour
 		TargetRef = LevelTarget;
 		CounterText = GameObject.Find ("CounterText").GetComponent<GUIText> ();
 		Time.timeScale = 1;
-		WishBoard.gameObject.SetActive (false);
+		WishBoard.SetActive (false);
 		TargetsFinished = 0;
 		LevelCompleted = false;
 		if (Application.loadedLevelName != "IntroScene") {
@@ -191,7 +191,7 @@ public class GameManager : MonoBehaviour
 
 	void FinishLevel ()
 	{
-		Controlls.gameObject.SetActive (false);
+		Controlls.SetActive (false);
 		if ((CurrentLevel + 1) > PlayerPrefs.GetInt (SharkGameEnum._islandUnlocked)) {
 			PlayerPrefs.SetInt (SharkGameEnum._islandUnlocked, CurrentLevel + 1);	
 		}
@@ -403,12 +403,12 @@ public class GameManager : MonoBehaviour
 			print (LevelTarget + "LevelTarget");
 
 			Controller.Health = 100;
-			gameHUD.gameObject.SetActive (true);
-			Controlls.gameObject.SetActive (true);
+			gameHUD.SetActive (true);
+			Controlls.SetActive (true);
 			TimeManager.LevelFailed = false;
 			TimeManager.instance.timerfalse = false;
 			TimeManager.guiTime = 25;
-			TimeManager.instance._lvlreplay.gameObject.SetActive (false);
+			TimeManager.instance._lvlreplay.SetActive (false);
 			Time.timeScale = 1;
 	}
 
@@ -427,8 +427,8 @@ public class GameManager : MonoBehaviour
 			StaticVariables._presentKillTask = LevelTarget;	
 		}
 
-		gameHUD.gameObject.SetActive (false);
-		Controlls.gameObject.SetActive (false);
+		gameHUD.SetActive (false);
+		Controlls.SetActive (false);
 		if (!checkAdd) {
 						checkAdd = true;
 				}

@@ -282,8 +282,8 @@ public class GameManagerUW : MonoBehaviour
 
 		_sharkStarved = true;
 		
-		iTween.ScaleTo(_bubbleMenu.gameObject, iTween.Hash("x",0.8,"y",0.8,"time",1,"delay", 0.2 ,"easetype", iTween.EaseType.easeInOutSine));
-		iTween.ScaleTo(_ray.gameObject, iTween.Hash("x",1,"y",1,"time", 1, "delay", 0.8 ,"easetype", iTween.EaseType.easeInOutSine));
+		iTween.ScaleTo(_bubbleMenu, iTween.Hash("x",0.8,"y",0.8,"time",1,"delay", 0.2 ,"easetype", iTween.EaseType.easeInOutSine));
+		iTween.ScaleTo(_ray, iTween.Hash("x",1,"y",1,"time", 1, "delay", 0.8 ,"easetype", iTween.EaseType.easeInOutSine));
 
 		_HighestScore.text = StaticVariables._levelScore.ToString();
 
@@ -304,7 +304,7 @@ public class GameManagerUW : MonoBehaviour
 		_playArea.SetActive(false);
 		_pausePage.SetActive(true);
 		
-		iTween.ScaleTo(_bubbleMenu.gameObject, iTween.Hash("x",0.8,"y",0.8,"time",0.2,"delay",0,"easetype", iTween.EaseType.easeInOutSine, "ignoretimescale", true));
+		iTween.ScaleTo(_bubbleMenu, iTween.Hash("x",0.8,"y",0.8,"time",0.2,"delay",0,"easetype", iTween.EaseType.easeInOutSine, "ignoretimescale", true));
 	}
 	
 	public void BackToGame()
@@ -312,7 +312,7 @@ public class GameManagerUW : MonoBehaviour
 		_playArea.SetActive(true);
 		_pausePage.SetActive(false);
 		
-		iTween.ScaleTo(_bubbleMenu.gameObject, iTween.Hash("x",0,"y",0,"time",0,"delay",0,"easetype", iTween.EaseType.easeInOutSine, "ignoretimescale", true));	
+		iTween.ScaleTo(_bubbleMenu, iTween.Hash("x",0,"y",0,"time",0,"delay",0,"easetype", iTween.EaseType.easeInOutSine, "ignoretimescale", true));	
 	}
 
 	void GuiTextureSizer( GUITexture GUITextureName )

@@ -61,7 +61,7 @@ public class LoadingScript : MonoBehaviour
 	
 	void GuiTextureSizer( GUITexture GUITextureName )
 	{
-		if (GUITextureName.GetComponent<GUITexture>().texture != null)
+		if (GUITextureName.texture != null)
 		{
 			GUITextureName.pixelInset = new Rect (0,0, Screen.width , Screen.height);   
 		}

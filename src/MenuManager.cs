@@ -88,7 +88,7 @@ public class MenuManager : MonoBehaviour {
 		for (int i = 0; i < _sharkVisible.Length; i++)
 		{
 			_sharkVisible[i].GetComponent<Renderer>().enabled = false;
-			_sharkTeeth[i].gameObject.SetActive(false);
+			_sharkTeeth[i].SetActive(false);
 		}
 
 		_cashText.text=PlayerPrefs.GetInt(SharkGameEnum._inGameCash).ToString();
@@ -163,9 +163,9 @@ public class MenuManager : MonoBehaviour {
 		Debug.Log("dfdfdfdfdfdfdf");
 		stonepage=false;
 		Invoke("SharkOff",1);
-		_notEnoughMoney.GetComponent<GUITexture>().enabled = true;
-		_sharkBougt.GetComponent<GUITexture>().enabled = true;
-		_menuBubble.GetComponent<GUITexture>().enabled = true;
+		_notEnoughMoney.enabled = true;
+		_sharkBougt.enabled = true;
+		_menuBubble.enabled = true;
 		Time.timeScale = 1;
 		iTween.FadeTo(_menuBubble.gameObject, iTween.Hash( "alpha", 0.5f, "time", 1.0f, "delay", 0.8f,"easetype", iTween.EaseType.easeInOutSine));
   		iTween.MoveTo(_menuTitle.gameObject,iTween.Hash("x",0.2f, "time",1.0f, "delay", 0f,"easetype", iTween.EaseType.easeInOutSine));
@@ -177,39 +177,39 @@ public class MenuManager : MonoBehaviour {
 	}
 	public void TitlePosiReset()
 	{
-		_menuTitle.gameObject.transform.position=new Vector3(3.710352f,_menuTitle.gameObject.transform.position.y,
-		                                                     _menuTitle.gameObject.transform.position.z);
+		_menuTitle.transform.position=new Vector3(3.710352f,_menuTitle.transform.position.y,
+		                                                     _menuTitle.transform.position.z);
 
 		if(_sharkNumber == 1)
 		{
-			_skarkPlayer[1].gameObject.transform.position=new Vector3(-153.02177f,_underWaterShark.gameObject.transform.position.y,
-			                                                          _underWaterShark.gameObject.transform.position.z);
+			_skarkPlayer[1].transform.position=new Vector3(-153.02177f,_underWaterShark.transform.position.y,
+			                                                          _underWaterShark.transform.position.z);
 		}
 		else if(_sharkNumber == 2)
 		{
-			_skarkPlayer[0].gameObject.transform.position=new Vector3(-53.02177f,_underWaterShark.gameObject.transform.position.y,
-			                                                          _underWaterShark.gameObject.transform.position.z);
-			_skarkPlayer[2].gameObject.transform.position=new Vector3(-53.02177f,_underWaterShark.gameObject.transform.position.y,
-			                                                          _underWaterShark.gameObject.transform.position.z);
+			_skarkPlayer[0].transform.position=new Vector3(-53.02177f,_underWaterShark.transform.position.y,
+			                                                          _underWaterShark.transform.position.z);
+			_skarkPlayer[2].transform.position=new Vector3(-53.02177f,_underWaterShark.transform.position.y,
+			                                                          _underWaterShark.transform.position.z);
 		}
 		else if(_sharkNumber == 3)
 		{
-			_skarkPlayer[1].gameObject.transform.position=new Vector3(-53.02177f,_underWaterShark.gameObject.transform.position.y,
-			                                                          _underWaterShark.gameObject.transform.position.z);
-			_skarkPlayer[3].gameObject.transform.position=new Vector3(-53.02177f,_underWaterShark.gameObject.transform.position.y,
-			                                                          _underWaterShark.gameObject.transform.position.z);
+			_skarkPlayer[1].transform.position=new Vector3(-53.02177f,_underWaterShark.transform.position.y,
+			                                                          _underWaterShark.transform.position.z);
+			_skarkPlayer[3].transform.position=new Vector3(-53.02177f,_underWaterShark.transform.position.y,
+			                                                          _underWaterShark.transform.position.z);
 		}
 		else if(_sharkNumber == 4)
 		{
-			_skarkPlayer[4].gameObject.transform.position=new Vector3(-53.02177f,_underWaterShark.gameObject.transform.position.y,
-			                                                          _underWaterShark.gameObject.transform.position.z);
-			_skarkPlayer[2].gameObject.transform.position=new Vector3(-53.02177f,_underWaterShark.gameObject.transform.position.y,
-			                                                          _underWaterShark.gameObject.transform.position.z);
+			_skarkPlayer[4].transform.position=new Vector3(-53.02177f,_underWaterShark.transform.position.y,
+			                                                          _underWaterShark.transform.position.z);
+			_skarkPlayer[2].transform.position=new Vector3(-53.02177f,_underWaterShark.transform.position.y,
+			                                                          _underWaterShark.transform.position.z);
 		}
 		else if(_sharkNumber == 5)
 		{
-			_skarkPlayer[3].gameObject.transform.position=new Vector3(-53.02177f,_underWaterShark.gameObject.transform.position.y,
-			                                                          _underWaterShark.gameObject.transform.position.z);
+			_skarkPlayer[3].transform.position=new Vector3(-53.02177f,_underWaterShark.transform.position.y,
+			                                                          _underWaterShark.transform.position.z);
 		}
 	}
 	//************************************************************
@@ -219,7 +219,7 @@ public class MenuManager : MonoBehaviour {
 		CheckBuyShark ();
 		
 		_sharkNumber=1;
-		_prevBtn.gameObject.SetActive(false);
+		_prevBtn.SetActive(false);
 		_surface=true;
 		_sharkSelection.MoveInGUI();
 		_playGame.MoveOutGUI();
@@ -247,17 +247,17 @@ public class MenuManager : MonoBehaviour {
 	public void SharkDisplay()
 	{
 		_underSea=true;
-		_underWaterShark.gameObject.transform.position=new Vector3(-53.02177f,_underWaterShark.gameObject.transform.position.y,
-		                                                           _underWaterShark.gameObject.transform.position.z);
+		_underWaterShark.transform.position=new Vector3(-53.02177f,_underWaterShark.transform.position.y,
+		                                                           _underWaterShark.transform.position.z);
 		_playGame.MoveOutGUI();
 		_sharkDisplay.MoveInGUI();
-		iTween.MoveTo(_underWaterShark.gameObject,iTween.Hash("x",-4.425316f,"time",1.0f,"delay",0f,"easetype", iTween.EaseType.easeInOutSine));
+		iTween.MoveTo(_underWaterShark,iTween.Hash("x",-4.425316f,"time",1.0f,"delay",0f,"easetype", iTween.EaseType.easeInOutSine));
 	}
 
 	public void BackToTheme()
 	{
 		Invoke("SharkOff",1);
-		_lock.GetComponent<GUITexture>().enabled=false;
+		_lock.enabled=false;
 		Debug.Log("back surface: "+_surface);
 		_sharkSelection.MoveOutGUI();
 		_sharkDisplay.MoveOutGUI();
@@ -271,31 +271,31 @@ public class MenuManager : MonoBehaviour {
 			_surface=false;
 			if(_sharkNumber==1)
 			{
-				iTween.MoveTo(_skarkPlayer[0].gameObject,iTween.Hash("x",-100f,"time",1.0f,"delay",0f,"easetype", iTween.EaseType.easeInOutSine,
+				iTween.MoveTo(_skarkPlayer[0],iTween.Hash("x",-100f,"time",1.0f,"delay",0f,"easetype", iTween.EaseType.easeInOutSine,
 				                                                     "OnComplete", "SetSharkPosi",
 				                                                     "OnCompleteTarget", gameObject));
 			}
 			else if(_sharkNumber==2)
 			{
-				iTween.MoveTo(_skarkPlayer[1].gameObject,iTween.Hash("x",100f,"time",1.0f,"delay",0f,"easetype", iTween.EaseType.easeInOutSine,
+				iTween.MoveTo(_skarkPlayer[1],iTween.Hash("x",100f,"time",1.0f,"delay",0f,"easetype", iTween.EaseType.easeInOutSine,
 				                                                     "OnComplete", "SetSharkPosi",
 				                                                     "OnCompleteTarget", gameObject));
 			}
 			else if(_sharkNumber==3)
 			{
-				iTween.MoveTo(_skarkPlayer[2].gameObject,iTween.Hash("x",100f,"time",1.0f,"delay",0f,"easetype", iTween.EaseType.easeInOutSine,
+				iTween.MoveTo(_skarkPlayer[2],iTween.Hash("x",100f,"time",1.0f,"delay",0f,"easetype", iTween.EaseType.easeInOutSine,
 				                                                     "OnComplete", "SetSharkPosi",
 				                                                     "OnCompleteTarget", gameObject));
 			}
 			else if(_sharkNumber==4)
 			{
-				iTween.MoveTo(_skarkPlayer[3].gameObject,iTween.Hash("x",100f,"time",1.0f,"delay",0f,"easetype", iTween.EaseType.easeInOutSine,
+				iTween.MoveTo(_skarkPlayer[3],iTween.Hash("x",100f,"time",1.0f,"delay",0f,"easetype", iTween.EaseType.easeInOutSine,
 				                                                     "OnComplete", "SetSharkPosi",
 				                                                     "OnCompleteTarget", gameObject));
 			}
 			else if(_sharkNumber==5)
 			{
-				iTween.MoveTo(_skarkPlayer[4].gameObject,iTween.Hash("x",100f,"time",1.0f,"delay",0f,"easetype", iTween.EaseType.easeInOutSine,
+				iTween.MoveTo(_skarkPlayer[4],iTween.Hash("x",100f,"time",1.0f,"delay",0f,"easetype", iTween.EaseType.easeInOutSine,
 				                                                     "OnComplete", "SetSharkPosi",
 				                                                     "OnCompleteTarget", gameObject));
 			}
@@ -312,26 +312,26 @@ public class MenuManager : MonoBehaviour {
 		}
 		if(_sharkNumber > 1)
         {
-           _prevBtn.gameObject.SetActive(true);
+           _prevBtn.SetActive(true);
         }
 		else 
         {
-           _prevBtn.gameObject.SetActive(false);
+           _prevBtn.SetActive(false);
         }
 		if(_sharkNumber < 5)
         {
-           _nextBtn.gameObject.SetActive(true);
+           _nextBtn.SetActive(true);
         }
 		else 
         {
-           _nextBtn.gameObject.SetActive(false);
+           _nextBtn.SetActive(false);
         }
 
 		if(_sharkNumber==1)
 		{
 			Videoshark.SetActive(false);
 			sharkvideotext.gameObject.SetActive(false);
-			iTween.MoveTo(_skarkPlayer[0].gameObject,iTween.Hash("x",-4.425316f,"time",1.0f,"delay",0f,"easetype", iTween.EaseType.easeInOutSine));
+			iTween.MoveTo(_skarkPlayer[0],iTween.Hash("x",-4.425316f,"time",1.0f,"delay",0f,"easetype", iTween.EaseType.easeInOutSine));
 			Invoke ("CheckLockUI", 1f);
 			_shark1.MoveInGUI();
 			_shark2.MoveOutGUI();
@@ -343,13 +343,13 @@ public class MenuManager : MonoBehaviour {
 			{
 				if(_nextButton == 1)
 				{
-					iTween.MoveTo(_skarkPlayer[0].gameObject,iTween.Hash("x",100,"time",1.0f,"delay",0f,"easetype", iTween.EaseType.easeInOutSine,
+					iTween.MoveTo(_skarkPlayer[0],iTween.Hash("x",100,"time",1.0f,"delay",0f,"easetype", iTween.EaseType.easeInOutSine,
 					                                                     "OnComplete", "TitlePosiReset",
 					                                                     "OnCompleteTarget", gameObject));
 				}
 				else if(_nextButton == 0)
 				{
-					iTween.MoveTo(_skarkPlayer[1].gameObject,iTween.Hash("x",100,"time",1.0f,"delay",0f,"easetype", iTween.EaseType.easeInOutSine,
+					iTween.MoveTo(_skarkPlayer[1],iTween.Hash("x",100,"time",1.0f,"delay",0f,"easetype", iTween.EaseType.easeInOutSine,
 					                                                     "OnComplete", "TitlePosiReset",
 					                                                     "OnCompleteTarget", gameObject));
 				}
@@ -368,7 +368,7 @@ public class MenuManager : MonoBehaviour {
                 sharkvideotext.gameObject.SetActive(true);
                 Videoshark.SetActive(true);
             }
-            iTween.MoveTo(_skarkPlayer[1].gameObject, iTween.Hash("x", -4.425316f, "time", 1.0f, "delay", 0f, "easetype", iTween.EaseType.easeInOutSine));
+            iTween.MoveTo(_skarkPlayer[1], iTween.Hash("x", -4.425316f, "time", 1.0f, "delay", 0f, "easetype", iTween.EaseType.easeInOutSine));
 
 			Invoke ("CheckLockUI", 1f);
 			_shark2.MoveInGUI();
@@ -376,14 +376,14 @@ public class MenuManager : MonoBehaviour {
 			_shark5.MoveOutGUI();
 			if(_nextButton == 1)
 			{
-				iTween.MoveTo(_skarkPlayer[0].gameObject,iTween.Hash("x",100,"time",1.0f,"delay",0f,"easetype", iTween.EaseType.easeInOutSine,
+				iTween.MoveTo(_skarkPlayer[0],iTween.Hash("x",100,"time",1.0f,"delay",0f,"easetype", iTween.EaseType.easeInOutSine,
 				                                                     "OnComplete", "TitlePosiReset",
 				                                                     "OnCompleteTarget", gameObject));
 				_shark1.MoveOutGUI();
 			}
 			else if(_nextButton == 0)
 			{
-				iTween.MoveTo(_skarkPlayer[2].gameObject,iTween.Hash("x",100,"time",1.0f,"delay",0f,"easetype", iTween.EaseType.easeInOutSine,
+				iTween.MoveTo(_skarkPlayer[2],iTween.Hash("x",100,"time",1.0f,"delay",0f,"easetype", iTween.EaseType.easeInOutSine,
 				                                                     "OnComplete", "TitlePosiReset",
 				                                                     "OnCompleteTarget", gameObject));
 
@@ -394,14 +394,14 @@ public class MenuManager : MonoBehaviour {
 		{
 			Videoshark.SetActive(false);
 			sharkvideotext.gameObject.SetActive(false);
-			iTween.MoveTo(_skarkPlayer[2].gameObject,iTween.Hash("x",-4.425316f,"time",1.0f,"delay",0f,"easetype", iTween.EaseType.easeInOutSine));
+			iTween.MoveTo(_skarkPlayer[2],iTween.Hash("x",-4.425316f,"time",1.0f,"delay",0f,"easetype", iTween.EaseType.easeInOutSine));
 			Invoke ("CheckLockUI", 1f);
 			_shark1.MoveOutGUI();
 			_shark3.MoveInGUI();
 			_shark5.MoveOutGUI();
 			if(_nextButton == 1)
 			{
-				iTween.MoveTo(_skarkPlayer[1].gameObject,iTween.Hash("x",100,"time",1.0f,"delay",0f,"easetype", iTween.EaseType.easeInOutSine,
+				iTween.MoveTo(_skarkPlayer[1],iTween.Hash("x",100,"time",1.0f,"delay",0f,"easetype", iTween.EaseType.easeInOutSine,
 				                                                     "OnComplete", "TitlePosiReset",
 				                                                     "OnCompleteTarget", gameObject));
 				
@@ -409,7 +409,7 @@ public class MenuManager : MonoBehaviour {
 			}
 			else if(_nextButton == 0)
 			{
-				iTween.MoveTo(_skarkPlayer[3].gameObject,iTween.Hash("x",100,"time",1.0f,"delay",0f,"easetype", iTween.EaseType.easeInOutSine,
+				iTween.MoveTo(_skarkPlayer[3],iTween.Hash("x",100,"time",1.0f,"delay",0f,"easetype", iTween.EaseType.easeInOutSine,
 				                                                     "OnComplete", "TitlePosiReset",
 				                                                     "OnCompleteTarget", gameObject));
 				
@@ -418,14 +418,14 @@ public class MenuManager : MonoBehaviour {
 		}
 		else if(_sharkNumber==4)
 		{
-			iTween.MoveTo(_skarkPlayer[3].gameObject,iTween.Hash("x",-4.425316f,"time",1.0f,"delay",0f,"easetype", iTween.EaseType.easeInOutSine));
+			iTween.MoveTo(_skarkPlayer[3],iTween.Hash("x",-4.425316f,"time",1.0f,"delay",0f,"easetype", iTween.EaseType.easeInOutSine));
 			Invoke ("CheckLockUI", 1f);
 			_shark1.MoveOutGUI();
 			_shark2.MoveOutGUI();		
 			_shark4.MoveInGUI();
 			if(_nextButton == 1)
 			{
-				iTween.MoveTo(_skarkPlayer[2].gameObject,iTween.Hash("x",100,"time",1.0f,"delay",0f,"easetype", iTween.EaseType.easeInOutSine,
+				iTween.MoveTo(_skarkPlayer[2],iTween.Hash("x",100,"time",1.0f,"delay",0f,"easetype", iTween.EaseType.easeInOutSine,
 				                                                     "OnComplete", "TitlePosiReset",
 				                                                     "OnCompleteTarget", gameObject));
 				
@@ -433,7 +433,7 @@ public class MenuManager : MonoBehaviour {
 			}
 			else if(_nextButton == 0)
 			{
-				iTween.MoveTo(_skarkPlayer[4].gameObject,iTween.Hash("x",100,"time",1.0f,"delay",0f,"easetype", iTween.EaseType.easeInOutSine,
+				iTween.MoveTo(_skarkPlayer[4],iTween.Hash("x",100,"time",1.0f,"delay",0f,"easetype", iTween.EaseType.easeInOutSine,
 				                                                     "OnComplete", "TitlePosiReset",
 				                                                     "OnCompleteTarget", gameObject));
 
@@ -442,7 +442,7 @@ public class MenuManager : MonoBehaviour {
 		}
 		else if(_sharkNumber==5)
 		{
-			iTween.MoveTo(_skarkPlayer[4].gameObject,iTween.Hash("x",-4.425316f,"time",1.0f,"delay",0f,"easetype", iTween.EaseType.easeInOutSine));
+			iTween.MoveTo(_skarkPlayer[4],iTween.Hash("x",-4.425316f,"time",1.0f,"delay",0f,"easetype", iTween.EaseType.easeInOutSine));
 			Invoke ("CheckLockUI", 1f);
 			_shark1.MoveOutGUI();
 			_shark2.MoveOutGUI();
@@ -450,7 +450,7 @@ public class MenuManager : MonoBehaviour {
 			_shark5.MoveInGUI();
 			if(_nextButton == 1)
 			{
-				iTween.MoveTo(_skarkPlayer[3].gameObject,iTween.Hash("x",100,"time",1.0f,"delay",0f,"easetype", iTween.EaseType.easeInOutSine,
+				iTween.MoveTo(_skarkPlayer[3],iTween.Hash("x",100,"time",1.0f,"delay",0f,"easetype", iTween.EaseType.easeInOutSine,
 				                                                     "OnComplete", "TitlePosiReset",
 				                                                     "OnCompleteTarget", gameObject));
 
@@ -464,16 +464,16 @@ public class MenuManager : MonoBehaviour {
 	void SetSharkPosi()
 	{
 		Debug.Log("SetSharkPosi Called");
-		_skarkPlayer[0].gameObject.transform.position=new Vector3(-63.02177f,_underWaterShark.gameObject.transform.position.y,
-		                                                          _underWaterShark.gameObject.transform.position.z);
-		_skarkPlayer[1].gameObject.transform.position=new Vector3(-63.02177f,_underWaterShark.gameObject.transform.position.y,
-		                                                          _underWaterShark.gameObject.transform.position.z);
-		_skarkPlayer[2].gameObject.transform.position=new Vector3(-63.02177f,_underWaterShark.gameObject.transform.position.y,
-		                                                          _underWaterShark.gameObject.transform.position.z);
-		_skarkPlayer[3].gameObject.transform.position=new Vector3(-63.02177f,_underWaterShark.gameObject.transform.position.y,
-		                                                          _underWaterShark.gameObject.transform.position.z);
-		_skarkPlayer[4].gameObject.transform.position=new Vector3(-63.02177f,_underWaterShark.gameObject.transform.position.y,
-		                                                          _underWaterShark.gameObject.transform.position.z);
+		_skarkPlayer[0].transform.position=new Vector3(-63.02177f,_underWaterShark.transform.position.y,
+		                                                          _underWaterShark.transform.position.z);
+		_skarkPlayer[1].transform.position=new Vector3(-63.02177f,_underWaterShark.transform.position.y,
+		                                                          _underWaterShark.transform.position.z);
+		_skarkPlayer[2].transform.position=new Vector3(-63.02177f,_underWaterShark.transform.position.y,
+		                                                          _underWaterShark.transform.position.z);
+		_skarkPlayer[3].transform.position=new Vector3(-63.02177f,_underWaterShark.transform.position.y,
+		                                                          _underWaterShark.transform.position.z);
+		_skarkPlayer[4].transform.position=new Vector3(-63.02177f,_underWaterShark.transform.position.y,
+		                                                          _underWaterShark.transform.position.z);
 	}
 	//Buy Shark
 	public void BuyShark(int sharkbuy)
@@ -487,7 +487,7 @@ public class MenuManager : MonoBehaviour {
 				              	iTween.FadeTo(_sharkBougt.gameObject, iTween.Hash( "alpha", 1, "time", 0.5f, "delay", 0f,"easetype", iTween.EaseType.easeInOutSine,
 				              	                                                   "Oncomplete", "PopUpClose",
 				              	                                                   "OnCompleteTarget", gameObject));
-				_lock.GetComponent<GUITexture>().enabled=false;
+				_lock.enabled=false;
 			}
 			else 
 			{
@@ -505,7 +505,7 @@ public class MenuManager : MonoBehaviour {
 				iTween.FadeTo(_sharkBougt.gameObject, iTween.Hash( "alpha", 1, "time", 0.5f, "delay", 0f,"easetype", iTween.EaseType.easeInOutSine,
 				                                                   "Oncomplete", "PopUpClose",
 				                                                   "OnCompleteTarget", gameObject));
-				_lock.GetComponent<GUITexture>().enabled=false;
+				_lock.enabled=false;
 			}
 			else 
 			{
@@ -523,7 +523,7 @@ public class MenuManager : MonoBehaviour {
 				iTween.FadeTo(_sharkBougt.gameObject, iTween.Hash( "alpha", 1, "time", 0.5f, "delay", 0f,"easetype", iTween.EaseType.easeInOutSine,
 				                                                   "Oncomplete", "PopUpClose",
 				                                                   "OnCompleteTarget", gameObject));
-				_lock.GetComponent<GUITexture>().enabled=false;
+				_lock.enabled=false;
 			}
 			else 
 			{
@@ -541,7 +541,7 @@ public class MenuManager : MonoBehaviour {
 				iTween.FadeTo(_sharkBougt.gameObject, iTween.Hash( "alpha", 1, "time", 0.5f, "delay", 0f,"easetype", iTween.EaseType.easeInOutSine,
 				                                                   "Oncomplete", "PopUpClose",
 				                                                   "OnCompleteTarget", gameObject));
-				_lock.GetComponent<GUITexture>().enabled=false;
+				_lock.enabled=false;
 			}
 			else 
 			{
@@ -564,22 +564,22 @@ public class MenuManager : MonoBehaviour {
 		if(PlayerPrefs.GetInt(SharkGameEnum._sharkBought[0])==1)
 		{
 			_shark2Price.text=string.Empty;
-			buy1.GetComponent<GUITexture>().enabled=false;
+			buy1.enabled=false;
 		}
 		if(PlayerPrefs.GetInt(SharkGameEnum._sharkBought[1])==1)
 		{
 			_shark3Price.text=string.Empty;
-			buy2.GetComponent<GUITexture>().enabled=false;
+			buy2.enabled=false;
 		}
 		if(PlayerPrefs.GetInt(SharkGameEnum._sharkBought[2])==1)
 		{
 			_shark4Price.text=string.Empty;
-			buy3.GetComponent<GUITexture>().enabled=false;
+			buy3.enabled=false;
 		}
 		if(PlayerPrefs.GetInt(SharkGameEnum._sharkBought[3])==1)
 		{
 			_shark5Price.text=string.Empty;
-			buy4.GetComponent<GUITexture>().enabled=false;
+			buy4.enabled=false;
 			StaticVariables.sv_allSharksUnlocked=true;
 		}
 	}
@@ -588,50 +588,50 @@ public class MenuManager : MonoBehaviour {
 	{
 		if(_sharkNumber==1)
 		{
-			_lock.GetComponent<GUITexture>().enabled=false;
+			_lock.enabled=false;
 		}
 		else if(_sharkNumber==2)
 		{
             if (PlayerPrefs.GetInt(SharkGameEnum._sharkBought[0]) == 1)
             {
-                _lock.GetComponent<GUITexture>().enabled = false;
+                _lock.enabled = false;
             }
             else
             {
-                _lock.GetComponent<GUITexture>().enabled = true;
+                _lock.enabled = true;
             }
         }
 		else if(_sharkNumber==3)
 		{
 			if(PlayerPrefs.GetInt(SharkGameEnum._sharkBought[1])==1)
 			{
-				_lock.GetComponent<GUITexture>().enabled=false;
+				_lock.enabled=false;
 			}
 			else 
 			{
-				_lock.GetComponent<GUITexture>().enabled=true;
+				_lock.enabled=true;
 			}
 		}
 		else if(_sharkNumber==4)
 		{
 			if(PlayerPrefs.GetInt(SharkGameEnum._sharkBought[2])==1)
 			{
-				_lock.GetComponent<GUITexture>().enabled=false;
+				_lock.enabled=false;
 			}
 			else 
 			{
-				_lock.GetComponent<GUITexture>().enabled=true;
+				_lock.enabled=true;
 			}
 		}
 		else if(_sharkNumber==5)
 		{
 			if(PlayerPrefs.GetInt(SharkGameEnum._sharkBought[3])==1)
 			{
-				_lock.GetComponent<GUITexture>().enabled=false;
+				_lock.enabled=false;
 			}
 			else 
 			{
-				_lock.GetComponent<GUITexture>().enabled=true;
+				_lock.enabled=true;
 			}
 		}
 	}
@@ -641,7 +641,7 @@ public class MenuManager : MonoBehaviour {
 		for (int i = 0; i < _sharkVisible.Length; i++)
 		{
 			_sharkVisible[i].GetComponent<Renderer>().enabled = false;
-			_sharkTeeth[i].gameObject.SetActive(false);
+			_sharkTeeth[i].SetActive(false);
 		}
 	}
 
@@ -650,7 +650,7 @@ public class MenuManager : MonoBehaviour {
 		for (int i = 0; i < _sharkVisible.Length; i++)
 		{
 			_sharkVisible[i].GetComponent<Renderer>().enabled = true;
-			_sharkTeeth[i].gameObject.SetActive(true);
+			_sharkTeeth[i].SetActive(true);
 		}
 	}
 

@@ -80,12 +80,12 @@ public class SharkController : MonoBehaviour {
 
 	void Update () {
 		
-		Debug.DrawRay(this.gameObject.transform.position, transform.forward, Color.red,2.0f);
-		Debug.DrawRay(this.gameObject.transform.position, -transform.up, Color.red,2.0f);
+		Debug.DrawRay(transform.position, transform.forward, Color.red,2.0f);
+		Debug.DrawRay(transform.position, -transform.up, Color.red,2.0f);
 		
 		RaycastHit hit;
 		
-		if(Physics.Raycast (this.gameObject.transform.position, transform.forward, out hit, 2.0f)){				// For forward raycasting
+		if(Physics.Raycast (transform.position, transform.forward, out hit, 2.0f)){				// For forward raycasting
 			if (hit.transform.tag == "Ground") {																// This is to keep the shark away from any side walls
 				_frontWall = true;
 			} else {
@@ -95,7 +95,7 @@ public class SharkController : MonoBehaviour {
 			_frontWall = false;
 		}
 		
-		if(Physics.Raycast (this.gameObject.transform.position, -transform.up, out hit, 2.0f)){				// For downward raycasting
+		if(Physics.Raycast (transform.position, -transform.up, out hit, 2.0f)){				// For downward raycasting
 			if (hit.transform.tag == "Ground") {							// This is to keep the shark away from the sea floor, so it doesn't collide with the ground
 				_bottomWall = true;
 			} if (hit.transform.tag != "Ground") {
@@ -236,7 +236,7 @@ public class SharkController : MonoBehaviour {
 		
 		if(StaticVariables._sharkDead == true){
 
-			gameObject.transform.rotation = Quaternion.Slerp(gameObject.transform.rotation,
+			transform.rotation = Quaternion.Slerp(transform.rotation,
 			                                                 Quaternion.Euler(0f, 90f, 145f), 
 			                                                 Time.deltaTime * 1.5f);
 

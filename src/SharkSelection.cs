@@ -54,7 +54,7 @@ public class SharkSelection : MonoBehaviour {
         
 
 
-			Debug.DrawRay(Camera.main.gameObject.transform.position,Vector3.forward,Color.blue,1000);
+			Debug.DrawRay(Camera.main.transform.position,Vector3.forward,Color.blue,1000);
 			
 			if(Input.GetMouseButtonUp(0) && StaticVariables._nextButtonTap == false)
 			{
