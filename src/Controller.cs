@@ -348,7 +348,7 @@ public class Controller : MonoBehaviour {
 				ScorePopColor.a=1;
 				ScorePop.text=string.Empty;
 				ScorePop.transform.position=new Vector2(0.5f,0.4f);
-				int I_score=10*Mathf.RoundToInt(Random.Range(1,4));
+				int I_score=10*Random.Range(1,4);
 				ScorePop.text="+"+I_score.ToString();
 				ObjBody.rigidbody.AddForce(new Vector3(MoveDir.x,MoveDir.y+10,MoveDir.z)*50);
 				PlayerPrefs.SetInt("LevelScore",PlayerPrefs.GetInt("LevelScore")+I_score);
@@ -363,9 +363,9 @@ public class Controller : MonoBehaviour {
 				ScorePopColor.a=1;
 				ScorePop.text=string.Empty;					
 				ScorePop.transform.position=new Vector2(0.5f,0.4f);
-				int I_score=10*Mathf.RoundToInt(Random.Range(1,4));
+				int I_score=10*Random.Range(1,4);
 				ScorePop.text="+"+I_score.ToString();
-				ObjBody.rigidbody.AddForce(new Vector3(MoveDir.x,MoveDir.y+6,MoveDir.z)*Mathf.Round(Random.Range(50,70)));
+				ObjBody.rigidbody.AddForce(new Vector3(MoveDir.x,MoveDir.y+6,MoveDir.z)*Random.Range(50,70));
 				PlayerPrefs.SetInt("LevelScore",PlayerPrefs.GetInt("LevelScore")+I_score);
 				Invoke("ResetSCorePop",2.1f);
 				ObjBody.gameObject.tag="ObjNoScore";
@@ -379,7 +379,7 @@ public class Controller : MonoBehaviour {
 				
 			}
 			if(ObjBody.gameObject.tag=="ObjNoScore"){
-				ObjBody.rigidbody.AddForce(new Vector3(MoveDir.x,MoveDir.y+6,MoveDir.z)*Mathf.Round(Random.Range(50,70)));	
+				ObjBody.rigidbody.AddForce(new Vector3(MoveDir.x,MoveDir.y+6,MoveDir.z)*Random.Range(50,70));	
 				AudioSource.PlayClipAtPoint(Resources.Load("HitBox")as AudioClip,GameObject.FindWithTag("MainCamera").transform.position);
 			}
 			

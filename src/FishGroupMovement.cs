@@ -113,7 +113,7 @@ public class FishGroupMovement : MonoBehaviour {
 
 		 _iniPosiVector = new Vector3[_fishes.Count];
 		for (int i = 0; i < _fishes.Count; i++) {
-			_iniPosiVector [i] = new Vector3 (_fishes [i].transform.localPosition.x, _fishes [i].transform.localPosition.y, _fishes [i].transform.localPosition.z);
+			_iniPosiVector [i] = _fishes [i].transform.localPosition;
 
 			_visibleFish[i] = _fishes[i].GetComponentInChildren<SkinnedMeshRenderer>();
 		}
@@ -145,7 +145,7 @@ public class FishGroupMovement : MonoBehaviour {
 
 		foreach (Transform _children in this.transform)
 		{
-			_children.localPosition = Vector3.Lerp(_children.localPosition,new Vector3(_iniPosiVector[_childApply].x,_iniPosiVector[_childApply].y,_iniPosiVector[_childApply].z),Time.deltaTime *2);
+			_children.localPosition = Vector3.Lerp(_children.localPosition,_iniPosiVector[_childApply],Time.deltaTime *2);
 			_childApply ++;
 		}
 		Invoke ("IniPosi",2);

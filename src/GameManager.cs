@@ -93,7 +93,7 @@ public class GameManager : MonoBehaviour
 				StaticVariables._presentKillTask = 3;
 				_prevTask = 3;
 			}
-			LevelTarget = UnityEngine.Random.Range (_prevTask + 1, StaticVariables._limitInc);
+			LevelTarget = Random.Range (_prevTask + 1, StaticVariables._limitInc);
 
 			if (StaticVariables._limitInc < 15) {
 				StaticVariables._limitInc++;
@@ -221,7 +221,7 @@ public class GameManager : MonoBehaviour
             Invoke ("TextMsgWin", 1.0f);
             PlayerPrefs.SetString (MyGameprefs.Is_GameNew, "false");
         }
-		Bonus = CurrentLevel * 10 * (Mathf.RoundToInt (UnityEngine.Random.Range (4, 6)));
+		Bonus = CurrentLevel * 10 * Random.Range (4, 6);
 		PlayerPrefs.SetInt ("TotalScore", PlayerPrefs.GetInt ("TotalScore") + PlayerPrefs.GetInt ("LevelScore") + Bonus);
 		ScoreText.text = PlayerPrefs.GetInt ("LevelScore").ToString ();
 		TotalScore.text = PlayerPrefs.GetInt ("TotalScore").ToString ();

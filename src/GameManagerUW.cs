@@ -127,7 +127,7 @@ public class GameManagerUW : MonoBehaviour
 	void Update () 
 	{
 
-		if (UnityEngine.Time.timeSinceLevelLoad > 1 && (Time.timeSinceLevelLoad % 300) <= 0.1 && _hungerCounter < (int)(Time.timeSinceLevelLoad / 300))
+		if (Time.timeSinceLevelLoad > 1 && (Time.timeSinceLevelLoad % 300) <= 0.1 && _hungerCounter < (int)(Time.timeSinceLevelLoad / 300))
 		{
 			_hungerCounter++;
 			_hungerSpeed += 2;

@@ -148,7 +148,7 @@ public class SharkController : MonoBehaviour {
 					
 				if ((v == 0) && (h == 0)) {
 					print ("v: " + v + " h:" + h);
-					_sharkFollow.transform.position = new Vector3 (transform.position.x, transform.position.y, transform.position.z);
+					_sharkFollow.transform.position = transform.position;
 				}
 				} else
 				{
@@ -159,7 +159,7 @@ public class SharkController : MonoBehaviour {
 
 					
 					if (Input.touchCount == 0) {
-						_sharkFollow.transform.position = new Vector3 (transform.position.x, transform.position.y, transform.position.z);
+						_sharkFollow.transform.position = transform.position;
 					}
 					
 					if (h != 0) {
