@@ -34,9 +34,7 @@ public class FishGroupMovement : MonoBehaviour {
 
 		_playShark = GameObject.FindGameObjectWithTag ("PlayerBody");
 
-		int _childrenCount = this.transform.childCount;
-
-		_visibleFish = new SkinnedMeshRenderer[_childrenCount];
+		_visibleFish = new SkinnedMeshRenderer[this.transform.childCount];
 
 
 		SmallFishCount ();
@@ -166,7 +164,6 @@ public class FishGroupMovement : MonoBehaviour {
 	{
 		if (sharkAttack.gameObject.tag == "Player" && _sharkAttack == false ) 
 		{
-			iTween.Stop(this.gameObject);
 			iTween.Stop(this.gameObject);
 			RandomDirection();
 		}

@@ -180,10 +180,8 @@ public class GameManager : MonoBehaviour
 
 	void AssignCurrentLevel ()
 	{
-			string LvlName = Application.loadedLevelName;
-			string N = LvlName.Substring (5);
 
-			CurrentLevel = int.Parse (N);
+			CurrentLevel = int.Parse (Application.loadedLevelName.Substring (5));
 			StaticVariables._currentLevel = CurrentLevel;
 			StaticVariables._nextLevel = CurrentLevel + 1;
 			Debug.Log ("Curr Level Is _" + CurrentLevel);
@@ -201,8 +199,7 @@ public class GameManager : MonoBehaviour
 	void OnGUI ()
 	{
 		
-			string HUDTxt = TargetsFinished.ToString () + "/" + LevelTarget.ToString ();
-			CounterText.text = HUDTxt;
+			CounterText.text = TargetsFinished.ToString () + "/" + LevelTarget.ToString ();
 
 	}
 
