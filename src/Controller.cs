@@ -190,9 +190,9 @@ public class Controller : MonoBehaviour {
 				InputControll(Input.mousePosition);
 			}
 			for(int i=0;i<Input.touchCount;i++){
-				Touch Touch1=Input.GetTouch(i);
-				if(Touch1.phase==TouchPhase.Began){
-					if(AttackButtn.GetScreenRect().Contains(Touch1.position)){
+				Touch touch=Input.GetTouch(i);
+				if(touch.phase==TouchPhase.Began){
+					if(AttackButtn.GetScreenRect().Contains(touch.position)){
 						if(Jumping==false && Time.timeScale>0){
 							Jumping=true;
 							Jump();
@@ -398,25 +398,25 @@ public class Controller : MonoBehaviour {
 				Debug.Log("Force added");
 			}
 	}
-	void OnTriggerStay(Collider Top1){
-		if(Top1.gameObject.tag=="WaterTop"){
+	void OnTriggerStay(Collider other){
+		if(other.gameObject.tag=="WaterTop"){
 			if(StillInWater==false){
 				StillInWater=true;
 				Debug.Log("Still in Water");
 			}
 		}
 	}
-	void OnTriggerExit(Collider Top2){
-		if(Top2.gameObject.tag=="WaterTop"){
+	void OnTriggerExit(Collider other){
+		if(other.gameObject.tag=="WaterTop"){
 			if(StillInWater==true){
 				StillInWater=false;
 				Debug.Log("Oncomplete Ground");
 			}
 		}
 	}
-	void OnTriggerEnter(Collider Top3){
+	void OnTriggerEnter(Collider other){
 		/**********PLAY 3D SOUND************/
-		if(Top3.gameObject.tag=="WaterTop"){
+		if(other.gameObject.tag=="WaterTop"){
 			if(GetComponent<Rigidbody>().velocity.y<-0.9f){
 				AudioSource.PlayClipAtPoint(Resources.Load("SHARK BACK INTO WATER")as AudioClip,GameObject.FindWithTag("MainCamera").transform.position);
 			}

@@ -51,8 +51,8 @@ public class FishGroupMovement : MonoBehaviour {
 
 	void IniPosi ()
 	{
-		foreach (Transform _children in this.transform) {
-			iTween.LookTo (_children.gameObject, iTween.Hash ("looktarget", _endPosi.position, "time", 1.5, "easetype", iTween.EaseType.easeInOutSine));
+		foreach (Transform _child in this.transform) {
+			iTween.LookTo (_child.gameObject, iTween.Hash ("looktarget", _endPosi.position, "time", 1.5, "easetype", iTween.EaseType.easeInOutSine));
 
 		}
 
@@ -68,8 +68,8 @@ public class FishGroupMovement : MonoBehaviour {
 
 	void EndPosi ()
 	{
-		foreach (Transform _children in this.transform) {
-			iTween.LookTo (_children.gameObject, iTween.Hash ("looktarget", _iniPosi.position, "time", 1.5, "easetype", iTween.EaseType.easeInOutSine));
+		foreach (Transform _child in this.transform) {
+			iTween.LookTo (_child.gameObject, iTween.Hash ("looktarget", _iniPosi.position, "time", 1.5, "easetype", iTween.EaseType.easeInOutSine));
 			
 		}
 		
@@ -85,17 +85,17 @@ public class FishGroupMovement : MonoBehaviour {
 	void RandomDirection ()
 	{
 		_sharkAttack = true;
-		foreach (Transform _children in this.transform)
+		foreach (Transform _child in this.transform)
 		{
 			_rdmPosi = new Vector2 (Random.Range (-5f, 5f), Random.Range (-5f, 5f));
 			print ("Random: " + _rdmPosi);
 
 
-			Vector3 _target = new Vector3 (_children.position.x + _rdmPosi.x, _children.position.y + _rdmPosi.y, _children.position.z);
+			Vector3 _target = new Vector3 (_child.position.x + _rdmPosi.x, _child.position.y + _rdmPosi.y, _child.position.z);
 
-			iTween.LookTo(_children.gameObject,iTween.Hash ("looktarget", _target,"time", 0.5,"easetype", iTween.EaseType.easeInOutSine));
+			iTween.LookTo(_child.gameObject,iTween.Hash ("looktarget", _target,"time", 0.5,"easetype", iTween.EaseType.easeInOutSine));
 
-			iTween.MoveAdd(_children.gameObject, iTween.Hash ("z", _rdmPosi.x, "y", _rdmPosi.y,"speed",_speed, "delay", 0, "easetype", iTween.EaseType.easeInOutSine,"islocal",true));
+			iTween.MoveAdd(_child.gameObject, iTween.Hash ("z", _rdmPosi.x, "y", _rdmPosi.y,"speed",_speed, "delay", 0, "easetype", iTween.EaseType.easeInOutSine,"islocal",true));
 		}
 		_speed = 4;
 		_sharkAttack = false;
@@ -104,9 +104,9 @@ public class FishGroupMovement : MonoBehaviour {
 	{
 
 
-		foreach (Transform _children in this.transform)
+		foreach (Transform _child in this.transform)
 		{
-			_fishes.Add(_children.gameObject);
+			_fishes.Add(_child.gameObject);
 		}
 
 		 _iniPosiVector = new Vector3[_fishes.Count];
@@ -141,9 +141,9 @@ public class FishGroupMovement : MonoBehaviour {
 	{
 		int _childApply = 0;
 
-		foreach (Transform _children in this.transform)
+		foreach (Transform _child in this.transform)
 		{
-			_children.localPosition = Vector3.Lerp(_children.localPosition,_iniPosiVector[_childApply],Time.deltaTime *2);
+			_child.localPosition = Vector3.Lerp(_child.localPosition,_iniPosiVector[_childApply],Time.deltaTime *2);
 			_childApply ++;
 		}
 		Invoke ("IniPosi",2);

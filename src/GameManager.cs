@@ -237,7 +237,7 @@ public class GameManager : MonoBehaviour
 				}
 				if (!checkAdd) {
 						checkAdd = true;
-			Invoke ("LevelCompletedADD", gameConfigs.LcAdDelay);
+			Invoke ("LevelCompletedAd", gameConfigs.LcAdDelay);
 				}
 
 				int lvlCond = CheckLevelNumber ();
@@ -434,7 +434,7 @@ public class GameManager : MonoBehaviour
 		}
 	}
 
-	void LevelCompletedADD ()
+	void LevelCompletedAd ()
 	{
 			Debug.Log ("calling add in LEVEL COMP");
 					if (gameConfigs.mee) {

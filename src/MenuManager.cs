@@ -6,7 +6,7 @@ public class MenuManager : MonoBehaviour {
 	public static MenuManager _menuMgr;
 	public static MenuManager _rateCheck;
 
-	public static bool stonepage;
+	public static bool storepage;
 	public static int _sharkNumber;
 
 	public GameObject _underWaterShark;
@@ -146,7 +146,7 @@ public class MenuManager : MonoBehaviour {
 
 	public void StoreButton()
 	{
-		stonepage=true;
+		storepage=true;
 		iTween.MoveTo(_menuTitle.gameObject,iTween.Hash("x",-20.64811f,"time",2.0f, "delay", 0f,"easetype", iTween.EaseType.easeInOutSine,
 		                                                "OnComplete", "TitlePosiReset",
 		                                                "OnCompleteTarget", gameObject));
@@ -161,7 +161,7 @@ public class MenuManager : MonoBehaviour {
 	public void MenuUI()
 	{
 		Debug.Log("dfdfdfdfdfdfdf");
-		stonepage=false;
+		storepage=false;
 		Invoke("SharkOff",1);
 		_notEnoughMoney.enabled = true;
 		_sharkBougt.enabled = true;
